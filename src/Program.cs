@@ -4,11 +4,11 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.IO;
 
-using BrireRen.Database;
-using BrireRen.Database.SQL;
-using BrireRen.Utilities;
-using BrireRen.Objects;
-using BrireRen.SolveControls;
+using SolveIT2.Database;
+using SolveIT2.Database.SQL;
+using SolveIT2.Utilities;
+using SolveIT2.Objects;
+using SolveIT2.SolveControls;
 
 using BelreTro.Core;
 using BelreTro.Forms;
@@ -88,12 +88,11 @@ namespace BelreTro
                 // must open the connection to test it first
                 if (Database.Open())
                 {
-                    // These handlers are added on every successful open. Repeated calls to this
-                    // method register each handler again, and each progress event then fires once
-                    // per registration.
-                    Upgrader.OnStartProgress += new StartProgressEvent(OnStartProgress);
-                    Upgrader.OnEndProgress += new EndProgressEvent(OnEndProgress);
-                    Upgrader.OnProgress += new ProgressEvent(OnProgress);
+                    // These handlers are set on every successful open, so each progress event
+                    // fires once however often this method runs.
+                    Upgrader.OnStartProgress = new StartProgressEvent(OnStartProgress);
+                    Upgrader.OnEndProgress = new EndProgressEvent(OnEndProgress);
+                    Upgrader.OnProgress = new ProgressEvent(OnProgress);
 
                     // upgrade the database if needed
                     if (!Upgrader.UpgradeDatabase(Database))
@@ -204,8 +203,8 @@ namespace BelreTro
             // or late. An appointment from earlier today still counts as current.
             WhereSQL where = new WhereSQL(Database.GetField<Appointment>("contact_id"), OperatorSQL.Equal, client.Id);
             where.And(Database.GetField<Appointment>("start"), OperatorSQL.LaterThanEqual, DateTime.Now.Date);
-            where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.CancelledEarly);
-            where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.CancelledLate);
+            where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.Cancelled);
+            where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.DidNotAttend);
 
             return Database.RowList<Appointment>(where);
         }
@@ -216,8 +215,8 @@ namespace BelreTro
             // with both cancelled statuses excluded.
             WhereSQL where = new WhereSQL(Database.GetField<Appointment>("contact_id"), OperatorSQL.Equal, client.Id);
             where.And(Database.GetField<Appointment>("start"), OperatorSQL.EarlierThan, DateTime.Now.Date);
-            where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.CancelledEarly);
-            where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.CancelledLate);
+            where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.Cancelled);
+            where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.DidNotAttend);
 
             return Database.RowList<Appointment>(where);
         }
@@ -229,11 +228,11 @@ namespace BelreTro
             // sorting.
             List<Appointment> list = new List<Appointment>();
             WhereSQL where = new WhereSQL(Database.GetField<Appointment>("contact_id"), OperatorSQL.Equal, client.Id);
-            where.And(Database.GetField<Appointment>("status"), OperatorSQL.Equal, (int)AppointmentStatus.CancelledEarly);
+            where.And(Database.GetField<Appointment>("status"), OperatorSQL.Equal, (int)AppointmentStatus.Cancelled);
             list.AddRange(Database.RowList<Appointment>(where));
 
             where = new WhereSQL(Database.GetField<Appointment>("contact_id"), OperatorSQL.Equal, client.Id);
-            where.And(Database.GetField<Appointment>("status"), OperatorSQL.Equal, (int)AppointmentStatus.CancelledLate);
+            where.And(Database.GetField<Appointment>("status"), OperatorSQL.Equal, (int)AppointmentStatus.DidNotAttend);
             list.AddRange(Database.RowList<Appointment>(where));
 
             return list.ToArray();

@@ -28,23 +28,23 @@ namespace BelreTro.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            this.solveLabel9 = new BrireRen.SolveControls.SolveLabel();
+            this.solveLabel9 = new SolveIT2.SolveControls.SolveLabel();
             this.dtpDate = new System.Windows.Forms.DateTimePicker();
-            this.solveLabel8 = new BrireRen.SolveControls.SolveLabel();
-            this.cmbStatus = new BrireRen.SolveControls.SolveComboBox();
-            this.solveLabel7 = new BrireRen.SolveControls.SolveLabel();
-            this.cmbStaff = new BrireRen.SolveControls.SolveComboBox();
-            this.btnMore = new BrireRen.SolveControls.SolveButton();
-            this.btnLess = new BrireRen.SolveControls.SolveButton();
-            this.solveLabel6 = new BrireRen.SolveControls.SolveLabel();
-            this.solveLabel5 = new BrireRen.SolveControls.SolveLabel();
+            this.solveLabel8 = new SolveIT2.SolveControls.SolveLabel();
+            this.cmbStatus = new SolveIT2.SolveControls.SolveComboBox();
+            this.solveLabel7 = new SolveIT2.SolveControls.SolveLabel();
+            this.cmbStaff = new SolveIT2.SolveControls.SolveComboBox();
+            this.btnMore = new SolveIT2.SolveControls.SolveButton();
+            this.btnLess = new SolveIT2.SolveControls.SolveButton();
+            this.solveLabel6 = new SolveIT2.SolveControls.SolveLabel();
+            this.solveLabel5 = new SolveIT2.SolveControls.SolveLabel();
             this.dtpStart = new System.Windows.Forms.DateTimePicker();
             this.dtpFinish = new System.Windows.Forms.DateTimePicker();
-            this.solveLabel4 = new BrireRen.SolveControls.SolveLabel();
-            this.txtLength = new BrireRen.SolveControls.SolveTextBox();
+            this.solveLabel4 = new SolveIT2.SolveControls.SolveLabel();
+            this.txtLength = new SolveIT2.SolveControls.SolveTextBox();
             this.clcClient = new BelreTro.Controls.ClientControl();
-            this.solveLabel10 = new BrireRen.SolveControls.SolveLabel();
-            this.txtComments = new BrireRen.SolveControls.SolveTextBox();
+            this.solveLabel10 = new SolveIT2.SolveControls.SolveLabel();
+            this.txtComments = new SolveIT2.SolveControls.SolveTextBox();
             this.chkPredictLength = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 
@@ -277,22 +277,22 @@ namespace BelreTro.Controls
         #endregion
 
         private ClientControl clcClient;
-        private BrireRen.SolveControls.SolveLabel solveLabel9;
+        private SolveIT2.SolveControls.SolveLabel solveLabel9;
         private System.Windows.Forms.DateTimePicker dtpDate;
-        private BrireRen.SolveControls.SolveLabel solveLabel8;
-        private BrireRen.SolveControls.SolveComboBox cmbStatus;
-        private BrireRen.SolveControls.SolveLabel solveLabel7;
-        private BrireRen.SolveControls.SolveComboBox cmbStaff;
-        private BrireRen.SolveControls.SolveButton btnMore;
-        private BrireRen.SolveControls.SolveButton btnLess;
-        private BrireRen.SolveControls.SolveLabel solveLabel6;
-        private BrireRen.SolveControls.SolveLabel solveLabel5;
+        private SolveIT2.SolveControls.SolveLabel solveLabel8;
+        private SolveIT2.SolveControls.SolveComboBox cmbStatus;
+        private SolveIT2.SolveControls.SolveLabel solveLabel7;
+        private SolveIT2.SolveControls.SolveComboBox cmbStaff;
+        private SolveIT2.SolveControls.SolveButton btnMore;
+        private SolveIT2.SolveControls.SolveButton btnLess;
+        private SolveIT2.SolveControls.SolveLabel solveLabel6;
+        private SolveIT2.SolveControls.SolveLabel solveLabel5;
         private System.Windows.Forms.DateTimePicker dtpStart;
         private System.Windows.Forms.DateTimePicker dtpFinish;
-        private BrireRen.SolveControls.SolveLabel solveLabel4;
-        private BrireRen.SolveControls.SolveTextBox txtLength;
-        private BrireRen.SolveControls.SolveLabel solveLabel10;
-        private BrireRen.SolveControls.SolveTextBox txtComments;
+        private SolveIT2.SolveControls.SolveLabel solveLabel4;
+        private SolveIT2.SolveControls.SolveTextBox txtLength;
+        private SolveIT2.SolveControls.SolveLabel solveLabel10;
+        private SolveIT2.SolveControls.SolveTextBox txtComments;
         private System.Windows.Forms.CheckBox chkPredictLength;
     }
 }

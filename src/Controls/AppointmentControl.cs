@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BelreTro;
 using BelreTro.Objects;
-using BrireRen.Utilities;
+using SolveIT2.Utilities;
 
 namespace BelreTro.Controls
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GarraRen2.Database;
+using SolveIT2.Database;
 using System.Reflection;
 using System.Xml;
 using System.Xml.XPath;
@@ -8,7 +8,7 @@ using System.IO;
 using FirebirdSql.Data.FirebirdClient;
 using System.Data;
 using System.Windows.Forms;
-using GarraRen2.Objects;
+using SolveIT2.Objects;
 
 namespace BelreTro.Core
 {
@@ -151,7 +151,7 @@ namespace BelreTro.Core
 				{
 					OnStartProgress(task, length);
 				}
-				for (int i = 0; i < length; i++)
+				for (int i = 0; i < length; )
 				{
 					int x = i;
 					string sql = "";

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using BelreTro.Logic;
 
 using SolveIT2.SolveControls.Solve_iGrid;
 
@@ -28,8 +27,9 @@ namespace BelreTro.Forms
         void LoadInvoices()
         {
 
-            // Both pickers are cut to midnight, so the time of day never affects the range.
-            this.igrItems.FillRows(Program.LoadInvoices(this.dtpFrom.Value.Date,this.dtpTo.Value.Date));      
+            // Both pickers are cut to midnight, so the time of day never affects the range; the To
+            // day is taken up to the next midnight, so that it is included.
+            this.igrItems.FillRows(Program.LoadInvoices(this.dtpFrom.Value.Date,this.dtpTo.Value.Date.AddDays(1)));      
         }
 
 

@@ -5,16 +5,12 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using BelreTro.Resources;
 using BelreTro.Objects;
 using BelreTro.Modules;
 
-using GarraRen2.Database;
-using GarraRen2.Modules;
-using GarraRen2.SolveDatabase2;
-using GarraRen2.SolveControls;
-using GarraRen2.SolvePrinting2;
-using GarraRen2.Utilities;
+using SolveIT2.Database;
+using SolveIT2.SolveControls;
+using SolveIT2.Utilities;
 
 namespace BelreTro.Forms
 {
@@ -113,49 +109,49 @@ namespace BelreTro.Forms
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.btnCancel = new GarraRen2.SolveControls.SolveButton();
-            this.btnOK = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton1 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton2 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton3 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton4 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton5 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton6 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton7 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton8 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton9 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton10 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton11 = new GarraRen2.SolveControls.SolveButton();
-            this.solveButton12 = new GarraRen2.SolveControls.SolveButton();
-            this.btn100 = new GarraRen2.SolveControls.SolveButton();
-            this.btn50 = new GarraRen2.SolveControls.SolveButton();
-            this.btn20 = new GarraRen2.SolveControls.SolveButton();
-            this.btn10 = new GarraRen2.SolveControls.SolveButton();
-            this.btn5 = new GarraRen2.SolveControls.SolveButton();
+            this.btnCancel = new SolveIT2.SolveControls.SolveButton();
+            this.btnOK = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton1 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton2 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton3 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton4 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton5 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton6 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton7 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton8 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton9 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton10 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton11 = new SolveIT2.SolveControls.SolveButton();
+            this.solveButton12 = new SolveIT2.SolveControls.SolveButton();
+            this.btn100 = new SolveIT2.SolveControls.SolveButton();
+            this.btn50 = new SolveIT2.SolveControls.SolveButton();
+            this.btn20 = new SolveIT2.SolveControls.SolveButton();
+            this.btn10 = new SolveIT2.SolveControls.SolveButton();
+            this.btn5 = new SolveIT2.SolveControls.SolveButton();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.txtChange = new GarraRen2.SolveControls.SolveTextBox();
-            this.solveLabel6 = new GarraRen2.SolveControls.SolveLabel();
-            this.solveLabel5 = new GarraRen2.SolveControls.SolveLabel();
-            this.solveLabel4 = new GarraRen2.SolveControls.SolveLabel();
-            this.solveLabel2 = new GarraRen2.SolveControls.SolveLabel();
-            this.txtAmount = new GarraRen2.SolveControls.SolveTextBox();
-            this.txtOwing = new GarraRen2.SolveControls.SolveTextBox();
-            this.txtCash = new GarraRen2.SolveControls.SolveTextBox();
-            this.txtEftpos = new GarraRen2.SolveControls.SolveTextBox();
-            this.txtCredit = new GarraRen2.SolveControls.SolveTextBox();
-            this.txtDiscount = new GarraRen2.SolveControls.SolveTextBox();
-            this.solveLabel1 = new GarraRen2.SolveControls.SolveLabel();
-            this.solveLabel7 = new GarraRen2.SolveControls.SolveLabel();
-            this.solveLabel3 = new GarraRen2.SolveControls.SolveLabel();
-            this.solveLabel8 = new GarraRen2.SolveControls.SolveLabel();
-            this.txtTender = new GarraRen2.SolveControls.SolveTextBox();
+            this.txtChange = new SolveIT2.SolveControls.SolveTextBox();
+            this.solveLabel6 = new SolveIT2.SolveControls.SolveLabel();
+            this.solveLabel5 = new SolveIT2.SolveControls.SolveLabel();
+            this.solveLabel4 = new SolveIT2.SolveControls.SolveLabel();
+            this.solveLabel2 = new SolveIT2.SolveControls.SolveLabel();
+            this.txtAmount = new SolveIT2.SolveControls.SolveTextBox();
+            this.txtOwing = new SolveIT2.SolveControls.SolveTextBox();
+            this.txtCash = new SolveIT2.SolveControls.SolveTextBox();
+            this.txtEftpos = new SolveIT2.SolveControls.SolveTextBox();
+            this.txtCredit = new SolveIT2.SolveControls.SolveTextBox();
+            this.txtDiscount = new SolveIT2.SolveControls.SolveTextBox();
+            this.solveLabel1 = new SolveIT2.SolveControls.SolveLabel();
+            this.solveLabel7 = new SolveIT2.SolveControls.SolveLabel();
+            this.solveLabel3 = new SolveIT2.SolveControls.SolveLabel();
+            this.solveLabel8 = new SolveIT2.SolveControls.SolveLabel();
+            this.txtTender = new SolveIT2.SolveControls.SolveTextBox();
             this.chkPrintInvoice = new System.Windows.Forms.CheckBox();
-            this.btnAutoSpendPoints = new GarraRen2.SolveControls.SolveButton();
-            this.btnSpendPoints = new GarraRen2.SolveControls.SolveButton();
-            this.txtSpendPoints = new GarraRen2.SolveControls.SolveTextBox();
-            this.btnUndoPointsSpent = new GarraRen2.SolveControls.SolveButton();
+            this.btnAutoSpendPoints = new SolveIT2.SolveControls.SolveButton();
+            this.btnSpendPoints = new SolveIT2.SolveControls.SolveButton();
+            this.txtSpendPoints = new SolveIT2.SolveControls.SolveTextBox();
+            this.btnUndoPointsSpent = new SolveIT2.SolveControls.SolveButton();
             this.pnlPoints = new System.Windows.Forms.Panel();
-            this.lblClientPointsInformation = new GarraRen2.SolveControls.SolveLabel();
+            this.lblClientPointsInformation = new SolveIT2.SolveControls.SolveLabel();
             this.cmsValue = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.convertCurrencyToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tableLayoutPanel1.SuspendLayout();
@@ -1123,12 +1119,14 @@ namespace BelreTro.Forms
 
             // Points whose value did not fit under the amount owing are not charged. With a ratio
             // of 0.01, spending 500 points gives a 5.00 discount. If only 3.00 is left, then 3.00
-            // is added, 200 points are lost and 300 are spent.
+            // is added, 200 points are lost and 300 are spent. A point only partly used is lost
+            // too (rounded off to ignore binary fractions), so the points spent are never worth
+            // more than the discount, which UpdateValues would otherwise raise and cap in turn.
             int lostPoints = 0;
             // The ratio check guards against dividing by zero.
             if ((discount - discountAdded) != 0 && Settings.PointsToCurrencyRatio != 0)
             {
-                lostPoints = (int)((discount - discountAdded) / Settings.PointsToCurrencyRatio);
+                lostPoints = (int)Math.Ceiling(Math.Round((discount - discountAdded) / Settings.PointsToCurrencyRatio, 6));
             }
 
             this.pointsSpent += pointsToSpend - lostPoints;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using BelreTro.Objects;
-using GarraRen2.SolveControls;
+using SolveIT2.SolveControls;
 using BelreTro.Controls;
 
 namespace BelreTro.Forms {
@@ -21,8 +21,8 @@ namespace BelreTro.Forms {
         private SolveButton btnOK;
         private ContactDetailsControl codUser;
         private void InitializeComponent() {
-            this.btnCancel = new GarraRen2.SolveControls.SolveButton();
-            this.btnOK = new GarraRen2.SolveControls.SolveButton();
+            this.btnCancel = new SolveIT2.SolveControls.SolveButton();
+            this.btnOK = new SolveIT2.SolveControls.SolveButton();
             this.codUser = new BelreTro.Controls.ContactDetailsControl();
             this.SuspendLayout();
             // 

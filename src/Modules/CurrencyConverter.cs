@@ -65,7 +65,7 @@ namespace BelreTro.Modules
         }
 
         /// <summary>
-        /// Saves every current rate, then disables and saves the rates queued for removal.
+        /// Saves every current rate, then disables, saves and drops the rates queued for removal.
         /// </summary>
         internal static void Save()
         {
@@ -77,11 +77,13 @@ namespace BelreTro.Modules
             {
                 rate.Disable();
                 rate.Save();
+                currencyRateDictionary.Remove(rate.Code);
             }
+            removedRates.Clear();
         }
 
         /// <summary>
-        /// Only queues the rate for disabling on Save. It stays in the dictionary.
+        /// Only queues the rate for disabling on Save. It stays in the dictionary until then.
         /// </summary>
         internal static void RemoveRate(CurrencyRate currencyRate)
         {

@@ -1,8 +1,8 @@
 using System;
-using BrireRen.Database;
-using BrireRen.Utilities;
-using BrireRen.SolveControls;
-using BrireRen.SolveControls.Solve_iGrid;
+using SolveIT2.Database;
+using SolveIT2.Utilities;
+using SolveIT2.SolveControls;
+using SolveIT2.SolveControls.Solve_iGrid;
 
 namespace BelreTro.Objects
 {

@@ -2,8 +2,6 @@ using System;
 using SolveIT2.Database;
 using SolveIT2.SolveControls;
 using SolveIT2.SolveControls.Solve_iGrid;
-using SolveIT2.Modules.Visual.Fields;
-using SolveIT2.Modules.Visual.Style;
 
 namespace BelreTro.Objects
 {

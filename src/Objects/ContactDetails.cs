@@ -1,5 +1,5 @@
 using System;
-using BrireRen.Database;
+using SolveIT2.Database;
 
 namespace BelreTro.Objects
 {

@@ -6,7 +6,6 @@ using SolveIT2.Utilities;
 using SolveIT2.Utilities.Printing;
 using System.Drawing;
 using System.Windows.Forms;
-using SolveIT2.ExpressionParser;
 using SolveIT2.SolveControls;
 using SolveIT2.SolveControls.Solve_iGrid;
 
@@ -285,12 +284,14 @@ namespace BelreTro.Objects
             {
                 if (invoiceItem.Key == key.ToLower())
                 {
-                    // Works out the unit price before reducing the quantity. For example, a price
-                    // of 30 for 3 gives 10, so 2 units leave a price of 20.
+                    // Works out the unit price and tax before reducing the quantity. For example, a
+                    // price of 30 for 3 gives 10, so 2 units leave a price of 20.
                     double price = invoiceItem.Price / invoiceItem.Quantity;
+                    double tax = invoiceItem.Tax / invoiceItem.Quantity;
 
                     invoiceItem.Quantity--;
                     invoiceItem.Price = invoiceItem.Quantity * price;
+                    invoiceItem.Tax = invoiceItem.Quantity * tax;
 
                     // The line is dropped only when its quantity reaches zero. Fractional
                     // quantities can go below zero here.

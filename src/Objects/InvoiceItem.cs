@@ -1,9 +1,8 @@
 using System;
 
-using BrireRen;
-using BelreTro.Logic;
-using BrireRen.Database;
-using BrireRen.SolveControls.Solve_iGrid;
+using SolveIT2;
+using SolveIT2.Database;
+using SolveIT2.SolveControls.Solve_iGrid;
 
 namespace BelreTro.Objects
 {

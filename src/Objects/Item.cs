@@ -5,12 +5,8 @@ using System.Drawing;
 using SolveIT2.Objects;
 using SolveIT2.SolveControls;
 using SolveIT2.SolveControls.Solve_iGrid;
-using SolveIT2.ExpressionParser;
-using SolveIT2.SolveItemControls;
 using System.ComponentModel;
 using System.Drawing.Design;
-using SolveIT2.Modules.Visual.Style;
-using SolveIT2.Modules.Visual;
 using SolveIT2.Utilities;
 
 namespace BelreTro.Objects

@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using SolveIT2.Database;
 using SolveIT2.SolveControls;
-using SolveIT2.SolveUtilities;
 
 namespace BelreTro.Objects
 {
    [DBTable("Pack")]
-   public class Pack : DBRow, ISolveListItem, Solve_iGrid.ISolve_iGridRow
+   public class Pack : DBRow, ISolveListItem, SolveIT2.SolveControls.Solve_iGrid.ISolve_iGridRow
    {
       [DBField("Name", OrderBy = true)]
       public string Name;

@@ -6,7 +6,7 @@ using SolveIT2.SolveControls;
 namespace BelreTro.Objects
 {
     [DBTable("Payment")]
-    public class Payment : DBRow, Solve_iGrid.ISolve_iGridRow
+    public class Payment : DBRow, SolveIT2.SolveControls.Solve_iGrid.ISolve_iGridRow
     {
         [DBField("Invoice_Id")]
         public int? InvoiceId;

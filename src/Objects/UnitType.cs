@@ -1,5 +1,5 @@
-using BrireRen;
-using BrireRen.Database;
+using SolveIT2;
+using SolveIT2.Database;
 
 namespace BelreTro.Objects
 {

@@ -85,22 +85,22 @@ namespace BelreTro.Screens
       this.igrAppointmentCol5ColHdrStyle = new TenTec.Windows.iGridLib.iGColHdrStyle(true);
       this.igrAppointmentCol6CellStyle = new TenTec.Windows.iGridLib.iGCellStyle(true);
       this.igrAppointmentCol6ColHdrStyle = new TenTec.Windows.iGridLib.iGColHdrStyle(true);
-      this.btnNew = new GarraRen2.SolveControls.SolveButton();
-      this.btnEdit = new GarraRen2.SolveControls.SolveButton();
-      this.btnRemove = new GarraRen2.SolveControls.SolveButton();
-      this.txtSearchFirstName = new GarraRen2.SolveControls.SolveTextBox();
-      this.txtSearchLastName = new GarraRen2.SolveControls.SolveTextBox();
-      this.solveLabel5 = new GarraRen2.SolveControls.SolveLabel();
-      this.solveLabel6 = new GarraRen2.SolveControls.SolveLabel();
-      this.igrClient = new GarraRen2.SolveControls.Solve_iGrid.Solve_iGrid("aQAgAE0AZABvAGkAVgBXAE8ALgBsAFQATQBuAGUAbwBsAHQAMAAzAHQAbABuAEcASgBWAGkAZAA5AEQATQB5AGEAcgBzAHkATgBTADkASgB2ADYAdAAgADcASQByADAAZABUADIAbABhADkAIABhADkAUAB0ACAAQQBiADEAZQBpAEwAMQAuAHUAMAB5AHMAMAAgADYAMAAuAHoAdABhAA==");
+      this.btnNew = new SolveIT2.SolveControls.SolveButton();
+      this.btnEdit = new SolveIT2.SolveControls.SolveButton();
+      this.btnRemove = new SolveIT2.SolveControls.SolveButton();
+      this.txtSearchFirstName = new SolveIT2.SolveControls.SolveTextBox();
+      this.txtSearchLastName = new SolveIT2.SolveControls.SolveTextBox();
+      this.solveLabel5 = new SolveIT2.SolveControls.SolveLabel();
+      this.solveLabel6 = new SolveIT2.SolveControls.SolveLabel();
+      this.igrClient = new SolveIT2.SolveControls.Solve_iGrid.Solve_iGrid("aQAgAE0AZABvAGkAVgBXAE8ALgBsAFQATQBuAGUAbwBsAHQAMAAzAHQAbABuAEcASgBWAGkAZAA5AEQATQB5AGEAcgBzAHkATgBTADkASgB2ADYAdAAgADcASQByADAAZABUADIAbABhADkAIABhADkAUAB0ACAAQQBiADEAZQBpAEwAMQAuAHUAMAB5AHMAMAAgADYAMAAuAHoAdABhAA==");
       this.solve_iGrid1DefaultCellStyle = new TenTec.Windows.iGridLib.iGCellStyle(true);
       this.solve_iGrid1DefaultColHdrStyle = new TenTec.Windows.iGridLib.iGColHdrStyle(true);
       this.solve_iGrid1RowTextColCellStyle = new TenTec.Windows.iGridLib.iGCellStyle(true);
-      this.igrAppointment = new GarraRen2.SolveControls.Solve_iGrid.Solve_iGrid("aQAgAE0AZABvAGkAVgBXAE8ALgBsAFQATQBuAGUAbwBsAHQAMAAzAHQAbABuAEcASgBWAGkAZAA5AEQATQB5AGEAcgBzAHkATgBTADkASgB2ADYAdAAgADcASQByADAAZABUADIAbABhADkAIABhADkAUAB0ACAAQQBiADEAZQBpAEwAMQAuAHUAMAB5AHMAMAAgADYAMAAuAHoAdABhAA==");
+      this.igrAppointment = new SolveIT2.SolveControls.Solve_iGrid.Solve_iGrid("aQAgAE0AZABvAGkAVgBXAE8ALgBsAFQATQBuAGUAbwBsAHQAMAAzAHQAbABuAEcASgBWAGkAZAA5AEQATQB5AGEAcgBzAHkATgBTADkASgB2ADYAdAAgADcASQByADAAZABUADIAbABhADkAIABhADkAUAB0ACAAQQBiADEAZQBpAEwAMQAuAHUAMAB5AHMAMAAgADYAMAAuAHoAdABhAA==");
       this.solve_iGrid1DefaultCellStyle1 = new TenTec.Windows.iGridLib.iGCellStyle(true);
       this.solve_iGrid1DefaultColHdrStyle1 = new TenTec.Windows.iGridLib.iGColHdrStyle(true);
       this.solve_iGrid1RowTextColCellStyle1 = new TenTec.Windows.iGridLib.iGCellStyle(true);
-      this.solveLabel4 = new GarraRen2.SolveControls.SolveLabel();
+      this.solveLabel4 = new SolveIT2.SolveControls.SolveLabel();
       this.rdoAll = new System.Windows.Forms.RadioButton();
       this.rdoCurrent = new System.Windows.Forms.RadioButton();
       this.rdoCancelled = new System.Windows.Forms.RadioButton();
@@ -665,14 +665,14 @@ namespace BelreTro.Screens
 
     #endregion
 
-    private GarraRen2.SolveControls.SolveButton btnNew;
-    private GarraRen2.SolveControls.SolveButton btnEdit;
-    private GarraRen2.SolveControls.SolveButton btnRemove;
-    private GarraRen2.SolveControls.SolveTextBox txtSearchFirstName;
-    private GarraRen2.SolveControls.SolveTextBox txtSearchLastName;
-    private GarraRen2.SolveControls.SolveLabel solveLabel5;
-    private GarraRen2.SolveControls.SolveLabel solveLabel6;
-    private GarraRen2.SolveControls.Solve_iGrid.Solve_iGrid igrClient;
+    private SolveIT2.SolveControls.SolveButton btnNew;
+    private SolveIT2.SolveControls.SolveButton btnEdit;
+    private SolveIT2.SolveControls.SolveButton btnRemove;
+    private SolveIT2.SolveControls.SolveTextBox txtSearchFirstName;
+    private SolveIT2.SolveControls.SolveTextBox txtSearchLastName;
+    private SolveIT2.SolveControls.SolveLabel solveLabel5;
+    private SolveIT2.SolveControls.SolveLabel solveLabel6;
+    private SolveIT2.SolveControls.Solve_iGrid.Solve_iGrid igrClient;
     private TenTec.Windows.iGridLib.iGCellStyle solve_iGrid1DefaultCellStyle;
     private TenTec.Windows.iGridLib.iGColHdrStyle solve_iGrid1DefaultColHdrStyle;
     private TenTec.Windows.iGridLib.iGCellStyle solve_iGrid1RowTextColCellStyle;
@@ -700,7 +700,7 @@ namespace BelreTro.Screens
     private TenTec.Windows.iGridLib.iGColHdrStyle igrClientCol10ColHdrStyle;
     private TenTec.Windows.iGridLib.iGCellStyle igrClientCol11CellStyle;
     private TenTec.Windows.iGridLib.iGColHdrStyle igrClientCol11ColHdrStyle;
-    private GarraRen2.SolveControls.Solve_iGrid.Solve_iGrid igrAppointment;
+    private SolveIT2.SolveControls.Solve_iGrid.Solve_iGrid igrAppointment;
     private TenTec.Windows.iGridLib.iGCellStyle solve_iGrid1DefaultCellStyle1;
     private TenTec.Windows.iGridLib.iGColHdrStyle solve_iGrid1DefaultColHdrStyle1;
     private TenTec.Windows.iGridLib.iGCellStyle solve_iGrid1RowTextColCellStyle1;
@@ -718,7 +718,7 @@ namespace BelreTro.Screens
     private TenTec.Windows.iGridLib.iGColHdrStyle igrAppointmentCol5ColHdrStyle;
     private TenTec.Windows.iGridLib.iGCellStyle igrAppointmentCol6CellStyle;
     private TenTec.Windows.iGridLib.iGColHdrStyle igrAppointmentCol6ColHdrStyle;
-    private GarraRen2.SolveControls.SolveLabel solveLabel4;
+    private SolveIT2.SolveControls.SolveLabel solveLabel4;
     private System.Windows.Forms.RadioButton rdoAll;
     private System.Windows.Forms.RadioButton rdoCurrent;
     private System.Windows.Forms.RadioButton rdoCancelled;

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using GarraRen2.SolveControls;
-using GarraRen2.SolveControls.Solve_iGrid;
-using GarraRen2.Database;
+using SolveIT2.SolveControls;
+using SolveIT2.SolveControls.Solve_iGrid;
+using SolveIT2.Database;
 using BelreTro.Objects;
 using BelreTro.Forms;
 

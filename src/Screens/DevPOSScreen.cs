@@ -1,10 +1,8 @@
 using System;
 using System.Windows.Forms;
-using BelreTro.Devices.PrintDriver;
 using SolveIT2.SolveControls;
 using FirebirdSql.Data.FirebirdClient;
 using System.Drawing;
-using BelreTro.Devices;
 
 namespace BelreTro.Screens
 {

@@ -4,39 +4,39 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using GarraRen2.Database;
-using GarraRen2.SolveControls.Solve_iGrid;
-using GarraRen2.Utilities;
+using SolveIT2.Database;
+using SolveIT2.SolveControls.Solve_iGrid;
+using SolveIT2.Utilities;
 
 namespace BelreTro.Screens
 {
-    public class ReportScreen : GarraRen2.SolveControls.SolveScreen
+    public class ReportScreen : SolveIT2.SolveControls.SolveScreen
     {
         private IContainer components;
-        private GarraRen2.SolveControls.Solve_iGrid.Solve_iGrid igrReport;
+        private SolveIT2.SolveControls.Solve_iGrid.Solve_iGrid igrReport;
         private TenTec.Windows.iGridLib.iGCellStyle solve_iGrid1DefaultCellStyle;
         private TenTec.Windows.iGridLib.iGColHdrStyle solve_iGrid1DefaultColHdrStyle;
         private TenTec.Windows.iGridLib.iGCellStyle solve_iGrid1RowTextColCellStyle;
-        private GarraRen2.SolveControls.Solve_iGrid.Solve_iGrid igrReportList;
+        private SolveIT2.SolveControls.Solve_iGrid.Solve_iGrid igrReportList;
         private TenTec.Windows.iGridLib.iGCellStyle igrReportListCol0CellStyle;
         private TenTec.Windows.iGridLib.iGColHdrStyle igrReportListCol0ColHdrStyle;
         private TenTec.Windows.iGridLib.iGCellStyle solve_iGrid1DefaultCellStyle1;
         private TenTec.Windows.iGridLib.iGColHdrStyle solve_iGrid1DefaultColHdrStyle1;
         private TenTec.Windows.iGridLib.iGCellStyle solve_iGrid1RowTextColCellStyle1;
-        private GarraRen2.SolveControls.SolvePropertyGrid spgReport;
+        private SolveIT2.SolveControls.SolvePropertyGrid spgReport;
         private TenTec.Windows.iGridLib.iGCellStyle solvePropertyGrid1DefaultCellStyle;
         private TenTec.Windows.iGridLib.iGColHdrStyle solvePropertyGrid1DefaultColHdrStyle;
         private TenTec.Windows.iGridLib.iGCellStyle solvePropertyGrid1RowTextColCellStyle;
         private TenTec.Windows.iGridLib.iGCellStyle spgReportCol2CellStyle;
         private TenTec.Windows.iGridLib.iGColHdrStyle spgReportCol2ColHdrStyle;
         private TenTec.Windows.iGridLib.iGCellStyleDesign iGCellStyleDesign1;
-        private GarraRen2.SolveControls.SolveButton btnLoad;
-        private GarraRen2.SolveControls.SolveButton btnImport;
+        private SolveIT2.SolveControls.SolveButton btnLoad;
+        private SolveIT2.SolveControls.SolveButton btnImport;
         private OpenFileDialog ofdImportReport;
-        private GarraRen2.SolveControls.SolveButton btnExport;
+        private SolveIT2.SolveControls.SolveButton btnExport;
         private SaveFileDialog sfdExportReport;
-        private GarraRen2.SolveControls.SolveButton btnPrint;
-        private GarraRen2.SolveControls.SolveButton btnRemoveReport;
+        private SolveIT2.SolveControls.SolveButton btnPrint;
+        private SolveIT2.SolveControls.SolveButton btnRemoveReport;
 
         public ReportScreen()
         {
@@ -67,25 +67,25 @@ namespace BelreTro.Screens
             this.iGCellStyleDesign1 = new TenTec.Windows.iGridLib.iGCellStyleDesign();
             this.spgReportCol2CellStyle = new TenTec.Windows.iGridLib.iGCellStyle(true);
             this.spgReportCol2ColHdrStyle = new TenTec.Windows.iGridLib.iGColHdrStyle(true);
-            this.igrReport = new GarraRen2.SolveControls.Solve_iGrid.Solve_iGrid("YOUR_IGRID_LICENSE_KEY");
+            this.igrReport = new SolveIT2.SolveControls.Solve_iGrid.Solve_iGrid("YOUR_IGRID_LICENSE_KEY");
             this.solve_iGrid1DefaultCellStyle = new TenTec.Windows.iGridLib.iGCellStyle(true);
             this.solve_iGrid1DefaultColHdrStyle = new TenTec.Windows.iGridLib.iGColHdrStyle(true);
             this.solve_iGrid1RowTextColCellStyle = new TenTec.Windows.iGridLib.iGCellStyle(true);
-            this.igrReportList = new GarraRen2.SolveControls.Solve_iGrid.Solve_iGrid("YOUR_IGRID_LICENSE_KEY");
+            this.igrReportList = new SolveIT2.SolveControls.Solve_iGrid.Solve_iGrid("YOUR_IGRID_LICENSE_KEY");
             this.solve_iGrid1DefaultCellStyle1 = new TenTec.Windows.iGridLib.iGCellStyle(true);
             this.solve_iGrid1DefaultColHdrStyle1 = new TenTec.Windows.iGridLib.iGColHdrStyle(true);
             this.solve_iGrid1RowTextColCellStyle1 = new TenTec.Windows.iGridLib.iGCellStyle(true);
-            this.spgReport = new GarraRen2.SolveControls.SolvePropertyGrid("YOUR_IGRID_LICENSE_KEY");
+            this.spgReport = new SolveIT2.SolveControls.SolvePropertyGrid("YOUR_IGRID_LICENSE_KEY");
             this.solvePropertyGrid1DefaultCellStyle = new TenTec.Windows.iGridLib.iGCellStyle(true);
             this.solvePropertyGrid1DefaultColHdrStyle = new TenTec.Windows.iGridLib.iGColHdrStyle(true);
             this.solvePropertyGrid1RowTextColCellStyle = new TenTec.Windows.iGridLib.iGCellStyle(true);
-            this.btnLoad = new GarraRen2.SolveControls.SolveButton();
-            this.btnImport = new GarraRen2.SolveControls.SolveButton();
+            this.btnLoad = new SolveIT2.SolveControls.SolveButton();
+            this.btnImport = new SolveIT2.SolveControls.SolveButton();
             this.ofdImportReport = new OpenFileDialog();
-            this.btnExport = new GarraRen2.SolveControls.SolveButton();
+            this.btnExport = new SolveIT2.SolveControls.SolveButton();
             this.sfdExportReport = new SaveFileDialog();
-            this.btnPrint = new GarraRen2.SolveControls.SolveButton();
-            this.btnRemoveReport = new GarraRen2.SolveControls.SolveButton();
+            this.btnPrint = new SolveIT2.SolveControls.SolveButton();
+            this.btnRemoveReport = new SolveIT2.SolveControls.SolveButton();
             ((ISupportInitialize)this.igrReport).BeginInit();
             ((ISupportInitialize)this.igrReportList).BeginInit();
             ((ISupportInitialize)this.spgReport).BeginInit();
@@ -101,7 +101,7 @@ namespace BelreTro.Screens
             this.igrReport.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.igrReport.Appearance = TenTec.Windows.iGridLib.iGControlPaintAppearance.StyleFlat;
             this.igrReport.BorderStyle = TenTec.Windows.iGridLib.iGBorderStyle.Sunken;
-            this.igrReport.DateTimeEditMode = GarraRen2.SolveControls.Solve_iGrid.DateTimeEditMode.Date;
+            this.igrReport.DateTimeEditMode = SolveIT2.SolveControls.Solve_iGrid.DateTimeEditMode.Date;
             this.igrReport.DefaultCol.CellStyle = this.solve_iGrid1DefaultCellStyle;
             this.igrReport.DefaultCol.ColHdrStyle = this.solve_iGrid1DefaultColHdrStyle;
             this.igrReport.DefaultRow.Height = 22;
@@ -130,7 +130,7 @@ namespace BelreTro.Screens
             reportListNameCol.Text = "Report";
             reportListNameCol.Width = 198;
             this.igrReportList.Cols.AddRange(new TenTec.Windows.iGridLib.iGColPattern[] { reportListNameCol });
-            this.igrReportList.DateTimeEditMode = GarraRen2.SolveControls.Solve_iGrid.DateTimeEditMode.Date;
+            this.igrReportList.DateTimeEditMode = SolveIT2.SolveControls.Solve_iGrid.DateTimeEditMode.Date;
             this.igrReportList.DefaultCol.CellStyle = this.solve_iGrid1DefaultCellStyle1;
             this.igrReportList.DefaultCol.ColHdrStyle = this.solve_iGrid1DefaultColHdrStyle1;
             this.igrReportList.DefaultRow.Height = 22;
@@ -179,7 +179,7 @@ namespace BelreTro.Screens
             paramCategoryCol.Visible = false;
             paramCategoryCol.Width = 131;
             this.spgReport.Cols.AddRange(new TenTec.Windows.iGridLib.iGColPattern[] { paramNameCol, paramValueCol, paramCategoryCol });
-            this.spgReport.DateTimeEditMode = GarraRen2.SolveControls.Solve_iGrid.DateTimeEditMode.Date;
+            this.spgReport.DateTimeEditMode = SolveIT2.SolveControls.Solve_iGrid.DateTimeEditMode.Date;
             this.spgReport.DefaultCol.CellStyle = this.solvePropertyGrid1DefaultCellStyle;
             this.spgReport.DefaultCol.ColHdrStyle = this.solvePropertyGrid1DefaultColHdrStyle;
             this.spgReport.DefaultRow.Height = 22;
@@ -304,7 +304,7 @@ namespace BelreTro.Screens
             this.igrReportList.FillRows(Program.LoadReports());
             if (this.igrReportList.SelectedRows.Count > 0)
             {
-                GarraRen2.Objects.Report Tag = (GarraRen2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
+                SolveIT2.Objects.Report Tag = (SolveIT2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
                 this.UpdateReport(Tag);
             }
         }
@@ -314,27 +314,27 @@ namespace BelreTro.Screens
         /// then a grey totals row. Any exception goes to a message box, so the grid may be left
         /// half filled.
         /// </summary>
-        private void UpdateReport(GarraRen2.Objects.Report report)
+        private void UpdateReport(SolveIT2.Objects.Report report)
         {
             try
             {
                 IDataReader reader = report.Load();
                 this.igrReport.Cols.Clear();
-                foreach (GarraRen2.Objects.ReportField field in report.Fields)
+                foreach (SolveIT2.Objects.ReportField field in report.Fields)
                 {
                     TenTec.Windows.iGridLib.iGCol col = this.igrReport.Cols.Add(field.Key, field.Name);
                     col.CellStyle.FormatString = field.Format;
                     switch (field.Alignment)
                     {
-                        case GarraRen2.Objects.FieldAlignment.Left:
+                        case SolveIT2.Objects.FieldAlignment.Left:
                             col.CellStyle.TextAlign = TenTec.Windows.iGridLib.iGContentAlignment.TopLeft;
                             break;
 
-                        case GarraRen2.Objects.FieldAlignment.Right:
+                        case SolveIT2.Objects.FieldAlignment.Right:
                             col.CellStyle.TextAlign = TenTec.Windows.iGridLib.iGContentAlignment.TopRight;
                             break;
 
-                        case GarraRen2.Objects.FieldAlignment.Center:
+                        case SolveIT2.Objects.FieldAlignment.Center:
                             col.CellStyle.TextAlign = TenTec.Windows.iGridLib.iGContentAlignment.TopCenter;
                             break;
                     }
@@ -343,7 +343,7 @@ namespace BelreTro.Screens
                 while (reader.Read())
                 {
                     TenTec.Windows.iGridLib.iGRow row = this.igrReport.Rows.Add();
-                    foreach (GarraRen2.Objects.ReportField field2 in report.Fields)
+                    foreach (SolveIT2.Objects.ReportField field2 in report.Fields)
                     {
                         // Enum fields show the member name, not the stored number. DBNull values
                         // skip the conversion, because Enum.GetName cannot take them.
@@ -369,7 +369,7 @@ namespace BelreTro.Screens
                 TenTec.Windows.iGridLib.iGRow nullRow = this.igrReport.Rows.Add();
                 nullRow.Sortable = false;
                 nullRow.BackColor = Color.LightGray;
-                foreach (GarraRen2.Objects.ReportField field3 in report.Fields)
+                foreach (SolveIT2.Objects.ReportField field3 in report.Fields)
                 {
                     // Only primitive types are totalled (int, double and so on). Decimal, DateTime
                     // and string columns are never primitive, so they stay blank in this row.
@@ -404,9 +404,9 @@ namespace BelreTro.Screens
             {
                 // Rebuilds the parameter grid from the stored values, which throws away any edits
                 // not yet applied with Update Report, then runs the report.
-                GarraRen2.Objects.Report Tag = (GarraRen2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
+                SolveIT2.Objects.Report Tag = (SolveIT2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
                 this.spgReport.Clear();
-                foreach (GarraRen2.Objects.ReportParam e2 in Tag.Params)
+                foreach (SolveIT2.Objects.ReportParam e2 in Tag.Params)
                 {
                     this.spgReport.AddProperty(e2.Name, e2.Value, e2.Type);
                 }
@@ -418,7 +418,7 @@ namespace BelreTro.Screens
         {
             if (this.igrReportList.SelectedRows.Count > 0)
             {
-                GarraRen2.Objects.Report Tag = (GarraRen2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
+                SolveIT2.Objects.Report Tag = (SolveIT2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
                 this.ResetParams(Tag);
                 this.UpdateReport(Tag);
             }
@@ -428,9 +428,9 @@ namespace BelreTro.Screens
         /// Copies the values typed into the parameter grid back into report.Params. This must run
         /// before UpdateReport so the query uses the edited values.
         /// </summary>
-        private void ResetParams(GarraRen2.Objects.Report report)
+        private void ResetParams(SolveIT2.Objects.Report report)
         {
-            foreach (GarraRen2.Objects.ReportParam param in report.Params)
+            foreach (SolveIT2.Objects.ReportParam param in report.Params)
             {
                 param.Value = this.spgReport.GetProperty(param.Name);
             }
@@ -441,8 +441,8 @@ namespace BelreTro.Screens
             if (this.ofdImportReport.ShowDialog() == DialogResult.OK)
             {
                 string filename = this.ofdImportReport.FileName;
-                GarraRen2.Objects.Report report2 = GarraRen2.Objects.Report.Import(filename);
-                foreach (GarraRen2.Objects.Report report3 in Program.LoadReports())
+                SolveIT2.Objects.Report report2 = SolveIT2.Objects.Report.Import(filename);
+                foreach (SolveIT2.Objects.Report report3 in Program.LoadReports())
                 {
                     // An existing report with the same name is disabled, not deleted, so the
                     // imported copy takes over that name.
@@ -471,7 +471,7 @@ namespace BelreTro.Screens
         {
             if (this.igrReportList.SelectedRows.Count > 0)
             {
-                GarraRen2.Objects.Report report = (GarraRen2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
+                SolveIT2.Objects.Report report = (SolveIT2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
                 if (report != null)
                 {
                     // The default file name is the report name with spaces removed, plus a time
@@ -485,25 +485,31 @@ namespace BelreTro.Screens
                         // passes a null export type.
                         if (this.sfdExportReport.FilterIndex == 1)
                         {
-                            flag = report.Export(this.sfdExportReport.FileName, new GarraRen2.Utilities.GenericExport.ExportType?(GarraRen2.Utilities.GenericExport.ExportType.Excel));
+                            flag = report.Export(this.sfdExportReport.FileName, new SolveIT2.Utilities.GenericExport.ExportType?(SolveIT2.Utilities.GenericExport.ExportType.Excel));
                         }
                         else if (this.sfdExportReport.FilterIndex == 2)
                         {
-                            flag = report.Export(this.sfdExportReport.FileName, new GarraRen2.Utilities.GenericExport.ExportType?(GarraRen2.Utilities.GenericExport.ExportType.CSV));
+                            flag = report.Export(this.sfdExportReport.FileName, new SolveIT2.Utilities.GenericExport.ExportType?(SolveIT2.Utilities.GenericExport.ExportType.CSV));
                         }
                         else
                         {
-                            flag = report.Export(this.sfdExportReport.FileName, new GarraRen2.Utilities.GenericExport.ExportType?());
+                            flag = report.Export(this.sfdExportReport.FileName, new SolveIT2.Utilities.GenericExport.ExportType?());
                         }
                         if (flag)
                         {
                             // The exported file is opened with whatever program the shell
-                            // associates with its extension.
-                            System.Diagnostics.Process.Start(this.sfdExportReport.FileName);
+                            // associates with its extension; with none, it is only saved.
+                            try
+                            {
+                                System.Diagnostics.Process.Start(this.sfdExportReport.FileName);
+                            }
+                            catch
+                            {
+                            }
                         }
                         else
                         {
-                            GarraRen2.Forms.ErrorMessageBox.Show("This report was not successfully exported.");
+                            SolveIT2.Forms.ErrorMessageBox.Show("This report was not successfully exported.");
                         }
                     }
                 }
@@ -516,7 +522,7 @@ namespace BelreTro.Screens
             {
                 return;
             }
-            GarraRen2.Objects.Report report = (GarraRen2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
+            SolveIT2.Objects.Report report = (SolveIT2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
             if (report != null)
             {
                 TenTec.Windows.iGridLib.Printing.iGPrintManager manager = new TenTec.Windows.iGridLib.Printing.iGPrintManager();
@@ -541,7 +547,7 @@ namespace BelreTro.Screens
             {
                 return;
             }
-            GarraRen2.Objects.Report report = (GarraRen2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
+            SolveIT2.Objects.Report report = (SolveIT2.Objects.Report) this.igrReportList.SelectedRows[0].Tag;
             if ((report != null) && (MessageBox.Show("Are you sure you want to remove the " + report.Name + " report?\n\n(Note: you can re-import this report at a later date.)", "Remove Report?", MessageBoxButtons.YesNo) == DialogResult.Yes))
             {
                 // Removing only disables and saves the report, which is why the prompt says it can

@@ -1,0 +1,23 @@
+#!/usr/bin/env bash
+# Installs what the build, the tests and the program need (Debian packages), then starts the
+# Firebird server (SYSDBA / masterkey) and a CUPS PDF printer as the default printer. Run as root.
+set -eu
+here=$(cd "$(dirname "$0")" && pwd)
+need=""
+for p in mono-complete xvfb firebird3.0-server firebird3.0-utils cups printer-driver-cups-pdf imagemagick xdotool gcc; do
+  dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
+done
+if [ -n "$need" ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
+fi
+bash "$here/setup-firebird.sh"
+# the printer is a device: CUPS' PDF printer stands in for it, a printed page lands in ~/PDF
+if ! lpstat -r >/dev/null 2>&1 || lpstat -r | grep -q "not running"; then
+  (cupsd || /usr/sbin/cupsd) >/dev/null 2>&1 || true
+  sleep 1
+fi
+if ! lpstat -d 2>/dev/null | grep -q PDF; then
+  lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd >/dev/null 2>&1 || true
+  lpadmin -d PDF >/dev/null 2>&1 || true
+fi

@@ -1,0 +1,2 @@
+-- Run by FbDatabase.CreateNewDatabase on a new empty database before the upgrade.
+-- Nothing is needed here: the first version in Version/version.xml creates every table, VERSION included.

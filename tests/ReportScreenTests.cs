@@ -1,0 +1,191 @@
+// Tests of the Reports screen's jobs: running, updating, printing, exporting, importing and removing reports.
+using System;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BelreTro.Screens;
+using SolveIT2.Objects;
+using SolveIT2.SolveControls;
+using SolveIT2.SolveControls.Solve_iGrid;
+using Xunit;
+
+namespace BelreTro.Tests
+{
+    public class ReportScreenTests : IClassFixture<ReportData>
+    {
+        private const string Payments = "Payments between two dates";
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static void Click(Control parent, string name)
+        {
+            Find<Button>(parent, name).PerformClick();
+        }
+
+        // runs the action; the modal dialog it opens is handed to answer
+        private static void Answer(Action action, Action<Form> answer)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+        }
+
+        private static void Press(Form dialog, string caption)
+        {
+            dialog.Controls.OfType<Button>().First(b => b.Text == caption).PerformClick();
+        }
+
+        // a file dialog: the file type (1 is the first) if given, the file name, then Open or Save
+        private static void ChooseFile(Form dialog, string file, int type)
+        {
+            ComboBox[] boxes = dialog.Controls.OfType<ComboBox>().Where(b => b.GetType() == typeof(ComboBox)).ToArray();
+            if (type > 0)
+            {
+                boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = type - 1;
+            }
+            boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+        }
+
+        private static ReportScreen ShowScreen()
+        {
+            Form form = new Form();
+            form.Size = new Size(900, 700);
+            ReportScreen screen = new ReportScreen();
+            form.Controls.Add(screen);
+            form.Show();
+            screen.Reload();
+            Application.DoEvents();
+            return screen;
+        }
+
+        // the report found by typing its name into the list
+        private static void Choose(ReportScreen screen, string name)
+        {
+            Find<Solve_iGrid>(screen, "igrReportList").SearchAsType.SearchText = name;
+            Application.DoEvents();
+        }
+
+        private static string[] Listed(ReportScreen screen)
+        {
+            return Find<Solve_iGrid>(screen, "igrReportList").Rows.Select(r => (string)r.Cells["Name"].Value).ToArray();
+        }
+
+        private static object[] Column(ReportScreen screen, string key)
+        {
+            return Find<Solve_iGrid>(screen, "igrReport").Rows.Select(r => r.Cells[key].Value).ToArray();
+        }
+
+        private static string NewDefinition(string name, string replace)
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<report name=\"" + name + "\" replace=\"" + replace + "\"><sql>select count(*) as N from PAYMENT</sql><field name=\"N\" title=\"Payments\"/></report>");
+            return file;
+        }
+
+        [Fact]
+        public void ChoosingAReportFillsItsParamsAndShowsItsRowsAndTotals()
+        {
+            ReportScreen screen = ShowScreen();
+            Assert.Contains(Payments, Listed(screen));
+            Choose(screen, Payments);
+            SolvePropertyGrid parameters = Find<SolvePropertyGrid>(screen, "spgReport");
+            Assert.Equal(DateTime.Today.AddDays(-30), parameters.GetProperty("From"));
+            Assert.Equal(DateTime.Today, parameters.GetProperty("To"));
+            Assert.Equal(new object[] { DateTime.Today.AddHours(10), null }, Column(screen, "PAID"));
+            Assert.Equal(new object[] { 65.5, 65.5 }, Column(screen, "TAKEN"));
+            Assert.Equal(Color.LightGray, Find<Solve_iGrid>(screen, "igrReport").Rows[1].BackColor);
+
+            // an enum field shows the member's name and gets no total; the count does
+            Choose(screen, "Appointments by status");
+            Assert.Equal(new object[] { "FinishedUnpaid", "Cancelled", null }, Column(screen, "STATUS"));
+            Assert.Equal(new object[] { 2L, 1L, 3.0 }, Column(screen, "APPOINTMENTS"));
+        }
+
+        [Fact]
+        public void UpdateReportRunsItWithTheEditedParams()
+        {
+            ReportScreen screen = ShowScreen();
+            Choose(screen, Payments);
+            Find<SolvePropertyGrid>(screen, "spgReport").SetProperty("From", DateTime.Today.AddDays(-90));
+            Click(screen, "btnLoad");
+            Assert.Equal(new object[] { 50.0, 50.0, 100.0 }, Column(screen, "CASH"));
+            Assert.Equal(new object[] { 65.5, 65.5, 131.0 }, Column(screen, "TAKEN"));
+            // text columns are not totalled, even when their values are numbers
+            Assert.Null(Column(screen, "INVOICE_ID")[2]);
+        }
+
+        [Fact]
+        public void PrintShowsAPreviewOfTheShownReport()
+        {
+            ReportScreen screen = ShowScreen();
+            Choose(screen, Payments);
+            int pages = 0;
+            Answer(() => Click(screen, "btnPrint"), d =>
+            {
+                PrintDocument document = ((PrintPreviewDialog)d).Document;
+                PreviewPrintController preview = new PreviewPrintController();
+                document.PrintController = preview;
+                document.Print();
+                pages = preview.GetPreviewPageInfo().Length;
+                d.Close();
+            });
+            Assert.Equal(1, pages);
+        }
+
+        [Fact]
+        public void ExportWritesTheReportAsTheChosenType()
+        {
+            ReportScreen screen = ShowScreen();
+            Choose(screen, Payments);
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            Answer(() => Click(screen, "btnExport"), d => ChooseFile(d, file, 2));
+            string[] lines = File.ReadAllLines(file);
+            File.Delete(file);
+            Assert.Equal(2, lines.Length);
+            Assert.Equal("Date,Invoice,Cash,Eftpos,Credit,Change,Taken", lines[0]);
+        }
+
+        [Fact]
+        public void ImportDisablesTheReportOfTheSameNameAndTheOneItReplaces()
+        {
+            ReportScreen screen = ShowScreen();
+            Answer(() => Click(screen, "btnImport"), d => ChooseFile(d, NewDefinition("Old takings", ""), 0));
+            Assert.Contains("Old takings", Listed(screen));
+            Answer(() => Click(screen, "btnImport"), d => ChooseFile(d, NewDefinition("Takings", "Old takings"), 0));
+            Answer(() => Click(screen, "btnImport"), d => ChooseFile(d, NewDefinition("Takings", ""), 0));
+            Assert.Equal(new string[] { "Takings" }, Program.LoadReports().Select(r => r.Name).Where(n => n.Contains("akings")));
+            Assert.DoesNotContain("Old takings", Listed(screen));
+            Assert.Contains(Payments, Listed(screen));
+        }
+
+        [Fact]
+        public void RemoveDisablesTheChosenReportOnlyAfterYes()
+        {
+            Report.Import(NewDefinition("Unwanted", "")).Save();
+            ReportScreen screen = ShowScreen();
+            Choose(screen, "Unwanted");
+            Answer(() => Click(screen, "btnRemoveReport"), d => Press(d, "No"));
+            Assert.Contains("Unwanted", Listed(screen));
+            Answer(() => Click(screen, "btnRemoveReport"), d => Press(d, "Yes"));
+            Assert.DoesNotContain("Unwanted", Listed(screen));
+            Assert.DoesNotContain("Unwanted", Program.LoadReports().Select(r => r.Name));
+        }
+    }
+}
