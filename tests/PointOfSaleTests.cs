@@ -54,18 +54,25 @@ namespace BelreTro.Tests
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c))).ToArray();
         }
 
+        // selects the first row of the grid in parent, as a click on it would
+        private static void SelectFirstRow(Control parent)
+        {
+            DataGridView grid = All(parent).OfType<DataGridView>().Single();
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+            grid.Rows[0].Selected = true;
+        }
+
         // in a search dialog: chooses the first row, then OK
         private static void Choose(Form dialog)
         {
-            DataGridView grid = All(dialog).OfType<DataGridView>().Single();
-            grid.CurrentCell = grid.Rows[0].Cells[0];
-            grid.Rows[0].Selected = true;
+            SelectFirstRow(dialog);
             Click(dialog, "btnOK");
         }
 
-        // runs the action; the modal dialog it opens is handed to answer
+        // runs the action; the modal dialog it opens is handed to answer (closed if answer fails)
         private static void Answer(Action action, Action<Form> answer)
         {
+            Exception error = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 200;
             timer.Tick += (s, e) =>
@@ -74,12 +81,24 @@ namespace BelreTro.Tests
                 if (dialog != null)
                 {
                     timer.Stop();
-                    answer(dialog);
+                    try
+                    {
+                        answer(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                        dialog.Close();
+                    }
                 }
             };
             timer.Start();
             action();
             timer.Stop();
+            if (error != null)
+            {
+                throw error;
+            }
         }
 
         // the screen in a shown window, its tab chosen directly
@@ -189,6 +208,7 @@ namespace BelreTro.Tests
             Assert.Equal(Totals(44, 4, 0, 44), Text(screen, "lblTotals"));
 
             // the line's tax falls with its quantity
+            SelectFirstRow(screen);
             Click(screen, "btnRemoveItem");
             Assert.Equal(1.0, grid.Cells[0, "Quantity"].Value);
             Assert.Equal(Totals(22, 2, 0, 22), Text(screen, "lblTotals"));
@@ -210,7 +230,8 @@ namespace BelreTro.Tests
         public void PartPaymentThenTheRestFinishesTheAppointmentAndCountsStockOnce()
         {
             TestDatabase.ConnectProgram();
-            Item item = NewItem("Shampoo", 22, 10);
+            string name = "Shampoo " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Item item = NewItem(name, 22, 10);
             PointOfSaleScreen screen = ShowScreen();
             screen.Appointment = Book(item);
 
@@ -219,8 +240,10 @@ namespace BelreTro.Tests
             Assert.NotEqual(AppointmentStatus.FinishedPaid, Program.LoadAppointment(screen.Appointment.Invoice).Status);
             Assert.Equal(Totals(22, 2, 10, 12), Text(screen, "lblTotals"));
 
-            // the rest with a note: change is given, stock stays
-            Pay(screen, "$20");
+            // the rest with a note, the invoice printed: change is given, stock stays
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            Answer(() => Click(screen, "btnPay"), d => { Find<CheckBox>(d, "chkPrintInvoice").Checked = true; Press(d, "$20"); Click(d, "btnOK"); });
+            Assert.Matches(@"Change\s+-8\.00[\s\S]*TOTAL \$22\.00", PrintedText(name, start));
             Assert.Equal(9, StockOf(item));
             Appointment saved = Program.LoadAppointment(screen.Appointment.Invoice);
             Assert.Equal(AppointmentStatus.FinishedPaid, saved.Status);
