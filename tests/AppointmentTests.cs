@@ -9,33 +9,12 @@ using BelreTro.Screens;
 using SolveIT2.SolveControls.Solve_iGrid;
 using Xunit;
 
+using static BelreTro.Tests.Ui;
+
 namespace BelreTro.Tests
 {
     public class AppointmentTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static void Click(Control parent, string name)
-        {
-            Find<Button>(parent, name).PerformClick();
-        }
-
-        // the screen in a shown window, chosen as its tab would be
-        private static AppointmentScreen ShowScreen()
-        {
-            Form form = new Form();
-            AppointmentScreen screen = new AppointmentScreen();
-            form.Controls.Add(screen);
-            form.Show();
-            screen.BeforeReload();
-            screen.Reload();
-            Application.DoEvents();
-            return screen;
-        }
-
         private static Staff NewStaff()
         {
             Staff staff = new Staff();
@@ -84,7 +63,7 @@ namespace BelreTro.Tests
         {
             TestDatabase.ConnectProgram();
             Staff staff = NewStaff();
-            AppointmentScreen screen = ShowScreen();
+            AppointmentScreen screen = ShowScreen<AppointmentScreen>();
             Appointment late = Book(staff, DateTime.Today.AddHours(14));
             Appointment early = Book(staff, DateTime.Today.AddHours(10));
             Appointment tomorrow = Book(staff, DateTime.Today.AddDays(1).AddHours(9));
@@ -107,7 +86,7 @@ namespace BelreTro.Tests
         {
             TestDatabase.ConnectProgram();
             Staff staff = NewStaff();
-            AppointmentScreen screen = ShowScreen();
+            AppointmentScreen screen = ShowScreen<AppointmentScreen>();
             DateTime day = DateTime.Today.AddDays(3);
             Find<DateTimePicker>(screen, "dtpDay").Value = day;
 
@@ -137,7 +116,7 @@ namespace BelreTro.Tests
             Staff staff = NewStaff();
             Book(staff, DateTime.Today.AddHours(10));
             Appointment second = Book(staff, DateTime.Today.AddHours(14));
-            AppointmentScreen screen = ShowScreen();
+            AppointmentScreen screen = ShowScreen<AppointmentScreen>();
 
             Find<Solve_iGrid>(screen, "igrAppointments").SearchAsType.SearchText = "14";
             Assert.Equal(staff.Id, ((Staff)Find<ComboBox>(screen, "cmbStaff").SelectedItem).Id);
@@ -162,7 +141,7 @@ namespace BelreTro.Tests
             Appointment booked = Book(staff, DateTime.Today.AddHours(10));
             MainForm mainForm = new MainForm();
             typeof(Program).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, mainForm);
-            AppointmentScreen screen = ShowScreen();
+            AppointmentScreen screen = ShowScreen<AppointmentScreen>();
 
             Find<Solve_iGrid>(screen, "igrAppointments").SearchAsType.SearchText = "10";
             Click(screen, "btnFinish");
@@ -183,7 +162,7 @@ namespace BelreTro.Tests
         public void SaveListsWhatIsMissingAndSavesNothing()
         {
             TestDatabase.ConnectProgram();
-            AppointmentScreen screen = ShowScreen();
+            AppointmentScreen screen = ShowScreen<AppointmentScreen>();
             Click(screen, "btnNew");
             Find<ComboBox>(screen, "cmbStatus").SelectedIndex = -1;
 
@@ -199,7 +178,7 @@ namespace BelreTro.Tests
         public void PredictLengthTakesTheInvoiceLengthAboveZero()
         {
             TestDatabase.ConnectProgram();
-            AppointmentScreen screen = ShowScreen();
+            AppointmentScreen screen = ShowScreen<AppointmentScreen>();
             Click(screen, "btnNew");
             AppointmentControl control = Find<AppointmentControl>(screen, "aptAppointment");
             control.Length = 15;

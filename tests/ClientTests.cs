@@ -12,39 +12,12 @@ using SolveIT2.Database;
 using SolveIT2.SolveControls.Solve_iGrid;
 using Xunit;
 
+using static BelreTro.Tests.Ui;
+
 namespace BelreTro.Tests
 {
     public class ClientTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static void Click(Control parent, string name)
-        {
-            Find<Button>(parent, name).PerformClick();
-        }
-
-        // runs the action; the modal dialog it opens is handed to answer
-        private static void Answer(Action action, Action<Form> answer)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    answer(dialog);
-                }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-        }
-
         // fills ClientForm's names and presses OK
         private static Action<Form> Names(string first, string last)
         {
@@ -54,18 +27,6 @@ namespace BelreTro.Tests
                 Find<Control>(form, "txtLastName").Text = last;
                 Click(form, "btnOK");
             };
-        }
-
-        private static ClientScreen ShowScreen()
-        {
-            Form form = new Form();
-            form.Size = new System.Drawing.Size(1000, 650);
-            ClientScreen screen = new ClientScreen();
-            form.Controls.Add(screen);
-            form.Show();
-            screen.Reload();
-            Application.DoEvents();
-            return screen;
         }
 
         private static ClientForm ShowForm(Client client)
@@ -107,7 +68,7 @@ namespace BelreTro.Tests
             NewClient("joanne", "Lee");
             NewClient("Bojo", "Smithers");
             NewClient("Anna", "Jones");
-            ClientScreen screen = ShowScreen();
+            ClientScreen screen = ShowScreen<ClientScreen>();
             Solve_iGrid grid = Find<Solve_iGrid>(screen, "igrClient");
             Assert.Equal(4, Shown(grid, "FirstName").Length);
             Assert.Equal("4 client(s) found", Find<Label>(screen, "lblMatches").Text);
@@ -129,7 +90,7 @@ namespace BelreTro.Tests
         {
             TestDatabase.ConnectProgram();
             NewClient("Bob", "Brown");
-            ClientScreen screen = ShowScreen();
+            ClientScreen screen = ShowScreen<ClientScreen>();
             Solve_iGrid grid = Find<Solve_iGrid>(screen, "igrClient");
 
             Answer(() => Click(screen, "btnNew"), Names("Ann", "Lee"));
@@ -276,7 +237,7 @@ namespace BelreTro.Tests
             Book(ann, 5, AppointmentStatus.Normal);
             Book(ann, -3, AppointmentStatus.Cancelled);
             Book(ann, 7, AppointmentStatus.DidNotAttend);
-            ClientScreen screen = ShowScreen();
+            ClientScreen screen = ShowScreen<ClientScreen>();
             Solve_iGrid appointments = Find<Solve_iGrid>(screen, "igrAppointment");
 
             Find<Solve_iGrid>(screen, "igrClient").SearchAsType.SearchText = "Ann";
@@ -297,7 +258,7 @@ namespace BelreTro.Tests
             Appointment booked = Book(NewClient("Ann", "Lee"), 1, AppointmentStatus.Normal);
             MainForm mainForm = new MainForm();
             typeof(Program).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, mainForm);
-            ClientScreen screen = ShowScreen();
+            ClientScreen screen = ShowScreen<ClientScreen>();
             Find<Solve_iGrid>(screen, "igrClient").SearchAsType.SearchText = "Ann";
 
             DoubleClick(Find<Solve_iGrid>(screen, "igrAppointment"), 0);

@@ -12,6 +12,8 @@ using BelreTro.Screens;
 using SolveIT2.SolveControls.Solve_iGrid;
 using Xunit;
 
+using static BelreTro.Tests.Ui;
+
 namespace BelreTro.Tests
 {
     public class PointOfSaleTests : IDisposable
@@ -23,16 +25,6 @@ namespace BelreTro.Tests
             {
                 form.Close();
             }
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static void Click(Control parent, string name)
-        {
-            Find<Button>(parent, name).PerformClick();
         }
 
         private static string Text(Control parent, string name)
@@ -67,51 +59,6 @@ namespace BelreTro.Tests
         {
             SelectFirstRow(dialog);
             Click(dialog, "btnOK");
-        }
-
-        // runs the action; the modal dialog it opens is handed to answer (closed if answer fails)
-        private static void Answer(Action action, Action<Form> answer)
-        {
-            Exception error = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 200;
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    try
-                    {
-                        answer(dialog);
-                    }
-                    catch (Exception ex)
-                    {
-                        error = ex;
-                        dialog.Close();
-                    }
-                }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-            if (error != null)
-            {
-                throw error;
-            }
-        }
-
-        // the screen in a shown window, its tab chosen directly
-        private static PointOfSaleScreen ShowScreen()
-        {
-            Form form = new Form();
-            form.Size = new System.Drawing.Size(900, 700);
-            PointOfSaleScreen screen = new PointOfSaleScreen();
-            form.Controls.Add(screen);
-            form.Show();
-            screen.Reload();
-            Application.DoEvents();
-            return screen;
         }
 
         // Pay on the screen, answered with these buttons then OK
@@ -176,7 +123,7 @@ namespace BelreTro.Tests
         public void AppointmentShowsItsInvoiceAndClientAndTheTabStartsANewSale()
         {
             TestDatabase.ConnectProgram();
-            PointOfSaleScreen screen = ShowScreen();
+            PointOfSaleScreen screen = ShowScreen<PointOfSaleScreen>();
             screen.Appointment = Book(NewItem("Cut", 22, 10));
             screen.SetAppropriateFocus();
             Solve_iGrid grid = Find<Solve_iGrid>(screen, "igrItems");
@@ -197,7 +144,7 @@ namespace BelreTro.Tests
         {
             TestDatabase.ConnectProgram();
             NewItem("Gel", 22, 10);
-            PointOfSaleScreen screen = ShowScreen();
+            PointOfSaleScreen screen = ShowScreen<PointOfSaleScreen>();
             for (int i = 0; i < 2; i++)
             {
                 Answer(() => Click(screen, "btnAddItem"), Choose);
@@ -221,7 +168,7 @@ namespace BelreTro.Tests
         {
             TestDatabase.ConnectProgram();
             NewClient();
-            PointOfSaleScreen screen = ShowScreen();
+            PointOfSaleScreen screen = ShowScreen<PointOfSaleScreen>();
             Answer(() => Click(screen, "btnClient"), Choose);
             Assert.Equal("Ann Lee", Text(screen, "lblClient"));
         }
@@ -232,7 +179,7 @@ namespace BelreTro.Tests
             TestDatabase.ConnectProgram();
             string name = "Shampoo " + Guid.NewGuid().ToString("N").Substring(0, 8);
             Item item = NewItem(name, 22, 10);
-            PointOfSaleScreen screen = ShowScreen();
+            PointOfSaleScreen screen = ShowScreen<PointOfSaleScreen>();
             screen.Appointment = Book(item);
 
             Pay(screen, "1", "0");
@@ -259,7 +206,7 @@ namespace BelreTro.Tests
             Settings.ClientPoints = true;
             NewItem("Gel", 22, 10);
             NewClient();
-            PointOfSaleScreen screen = ShowScreen();
+            PointOfSaleScreen screen = ShowScreen<PointOfSaleScreen>();
             Answer(() => Click(screen, "btnAddItem"), Choose);
             Answer(() => Click(screen, "btnClient"), Choose);
             Pay(screen, "$20", "$5");
@@ -393,7 +340,7 @@ namespace BelreTro.Tests
             TestDatabase.ConnectProgram();
             Settings.ClientPoints = true;
             Item item = NewItem("Shampoo", 22, 10);
-            PointOfSaleScreen screen = ShowScreen();
+            PointOfSaleScreen screen = ShowScreen<PointOfSaleScreen>();
             screen.Appointment = Book(item);
             Pay(screen, "$20", "$5");
             Assert.Equal(9, StockOf(item));
@@ -412,7 +359,7 @@ namespace BelreTro.Tests
         {
             TestDatabase.ConnectProgram();
             Appointment appointment = Book(NewItem("Cut", 22, 10));
-            PointOfSaleScreen screen = ShowScreen();
+            PointOfSaleScreen screen = ShowScreen<PointOfSaleScreen>();
             Answer(() => Click(screen, "btnFind"), Choose);
             Assert.Equal(appointment.Id, screen.Appointment.Id);
             Assert.Equal("Ann Lee", Text(screen, "lblClient"));
@@ -443,7 +390,7 @@ namespace BelreTro.Tests
             invoice.Pay(payment);
             Assert.Equal(1.5, invoice.Items[1].Tax);
 
-            PointOfSaleScreen screen = ShowScreen();
+            PointOfSaleScreen screen = ShowScreen<PointOfSaleScreen>();
             screen.Open(invoice);
             DateTime start = DateTime.Now.AddSeconds(-1);
             Click(screen, "btnPrint");

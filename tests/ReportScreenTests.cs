@@ -11,40 +11,13 @@ using SolveIT2.SolveControls;
 using SolveIT2.SolveControls.Solve_iGrid;
 using Xunit;
 
+using static BelreTro.Tests.Ui;
+
 namespace BelreTro.Tests
 {
     public class ReportScreenTests : IClassFixture<ReportData>
     {
         private const string Payments = "Payments between two dates";
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static void Click(Control parent, string name)
-        {
-            Find<Button>(parent, name).PerformClick();
-        }
-
-        // runs the action; the modal dialog it opens is handed to answer
-        private static void Answer(Action action, Action<Form> answer)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    answer(dialog);
-                }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-        }
 
         private static void Press(Form dialog, string caption)
         {
@@ -61,18 +34,6 @@ namespace BelreTro.Tests
             }
             boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
             dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-        }
-
-        private static ReportScreen ShowScreen()
-        {
-            Form form = new Form();
-            form.Size = new Size(900, 700);
-            ReportScreen screen = new ReportScreen();
-            form.Controls.Add(screen);
-            form.Show();
-            screen.Reload();
-            Application.DoEvents();
-            return screen;
         }
 
         // the report found by typing its name into the list
@@ -102,7 +63,7 @@ namespace BelreTro.Tests
         [Fact]
         public void ChoosingAReportFillsItsParamsAndShowsItsRowsAndTotals()
         {
-            ReportScreen screen = ShowScreen();
+            ReportScreen screen = ShowScreen<ReportScreen>();
             Assert.Contains(Payments, Listed(screen));
             Choose(screen, Payments);
             SolvePropertyGrid parameters = Find<SolvePropertyGrid>(screen, "spgReport");
@@ -121,7 +82,7 @@ namespace BelreTro.Tests
         [Fact]
         public void UpdateReportRunsItWithTheEditedParams()
         {
-            ReportScreen screen = ShowScreen();
+            ReportScreen screen = ShowScreen<ReportScreen>();
             Choose(screen, Payments);
             Find<SolvePropertyGrid>(screen, "spgReport").SetProperty("From", DateTime.Today.AddDays(-90));
             Click(screen, "btnLoad");
@@ -134,7 +95,7 @@ namespace BelreTro.Tests
         [Fact]
         public void PrintShowsAPreviewOfTheShownReport()
         {
-            ReportScreen screen = ShowScreen();
+            ReportScreen screen = ShowScreen<ReportScreen>();
             Choose(screen, Payments);
             int pages = 0;
             Answer(() => Click(screen, "btnPrint"), d =>
@@ -152,7 +113,7 @@ namespace BelreTro.Tests
         [Fact]
         public void ExportWritesTheReportAsTheChosenType()
         {
-            ReportScreen screen = ShowScreen();
+            ReportScreen screen = ShowScreen<ReportScreen>();
             Choose(screen, Payments);
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             Answer(() => Click(screen, "btnExport"), d => ChooseFile(d, file, 2));
@@ -165,7 +126,7 @@ namespace BelreTro.Tests
         [Fact]
         public void ImportDisablesTheReportOfTheSameNameAndTheOneItReplaces()
         {
-            ReportScreen screen = ShowScreen();
+            ReportScreen screen = ShowScreen<ReportScreen>();
             Answer(() => Click(screen, "btnImport"), d => ChooseFile(d, NewDefinition("Old takings", ""), 0));
             Assert.Contains("Old takings", Listed(screen));
             Answer(() => Click(screen, "btnImport"), d => ChooseFile(d, NewDefinition("Takings", "Old takings"), 0));
@@ -179,7 +140,7 @@ namespace BelreTro.Tests
         public void RemoveDisablesTheChosenReportOnlyAfterYes()
         {
             Report.Import(NewDefinition("Unwanted", "")).Save();
-            ReportScreen screen = ShowScreen();
+            ReportScreen screen = ShowScreen<ReportScreen>();
             Choose(screen, "Unwanted");
             Answer(() => Click(screen, "btnRemoveReport"), d => Press(d, "No"));
             Assert.Contains("Unwanted", Listed(screen));

@@ -8,52 +8,12 @@ using SolveIT2.SolveControls;
 using SolveIT2.SolveControls.Solve_iGrid;
 using Xunit;
 
+using static BelreTro.Tests.Ui;
+
 namespace BelreTro.Tests
 {
     public class StockStaffTests
     {
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static void Click(Control parent, string name)
-        {
-            Find<Button>(parent, name).PerformClick();
-        }
-
-        // runs the action; the modal dialog it opens is handed to answer
-        private static void Answer(Action action, Action<Form> answer)
-        {
-            Timer timer = new Timer();
-            timer.Interval = 200;
-            timer.Tick += (s, e) =>
-            {
-                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    answer(dialog);
-                }
-            };
-            timer.Start();
-            action();
-            timer.Stop();
-        }
-
-        // the screen in a shown window, chosen as its tab would be
-        private static T ShowScreen<T>() where T : SolveScreen, new()
-        {
-            Form form = new Form();
-            form.Size = new System.Drawing.Size(900, 700);
-            T screen = new T();
-            form.Controls.Add(screen);
-            form.Show();
-            screen.Reload();
-            Application.DoEvents();
-            return screen;
-        }
-
         private static Item NewItem(string name)
         {
             Item item = new Item();

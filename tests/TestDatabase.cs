@@ -38,10 +38,6 @@ namespace BelreTro.Tests
             RegistrySettings.DatabasePort = 3050;
             RegistrySettings.DatabaseUsername = "SYSDBA";
             RegistrySettings.DatabasePassword = "masterkey";
-            // each connect adds the program's progress handlers again: keep one set
-            Upgrader.OnStartProgress = null;
-            Upgrader.OnProgress = null;
-            Upgrader.OnEndProgress = null;
             Assert.True(Program.ConnectToDatabase());
         }
 

@@ -39,7 +39,8 @@ namespace BelreTro.Screens
 
         private void igrAppointments_CurRowChanged(object sender, EventArgs e)
         {
-            if (igrAppointments.SelectedRows.Count > 0)
+            // the control fills its lists when it loads, and its Load brings the chosen row in
+            if (aptAppointment.Created && igrAppointments.SelectedRows.Count > 0)
             {
                 aptAppointment.Appointment = (Appointment)igrAppointments.SelectedRows[0].Tag;
             }
@@ -133,6 +134,7 @@ namespace BelreTro.Screens
             this.igrAppointments.Size = new Size(680, 365);
             this.igrAppointments.TabIndex = 1;
             this.igrAppointments.CurRowChanged += new EventHandler(this.igrAppointments_CurRowChanged);
+            this.aptAppointment.Load += new EventHandler(this.igrAppointments_CurRowChanged);
             // 
             // aptAppointment
             // 

@@ -1,0 +1,67 @@
+// Drives the program's screens and dialogs in the tests as a user would.
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using SolveIT2.SolveControls;
+
+namespace BelreTro.Tests
+{
+    internal static class Ui
+    {
+        internal static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        internal static void Click(Control parent, string name)
+        {
+            Find<Button>(parent, name).PerformClick();
+        }
+
+        // runs the action; the modal dialog it opens is handed to answer (closed if answer fails)
+        internal static void Answer(Action action, Action<Form> answer)
+        {
+            Exception error = null;
+            Timer timer = new Timer();
+            timer.Interval = 200;
+            timer.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    try
+                    {
+                        answer(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                        dialog.Close();
+                    }
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            if (error != null)
+            {
+                throw error;
+            }
+        }
+
+        // the screen in a shown window, chosen as its tab would be
+        internal static T ShowScreen<T>() where T : SolveScreen, new()
+        {
+            Form form = new Form();
+            form.Size = new System.Drawing.Size(900, 700);
+            T screen = new T();
+            form.Controls.Add(screen);
+            form.Show();
+            screen.BeforeReload();
+            screen.Reload();
+            Application.DoEvents();
+            return screen;
+        }
+    }
+}
