@@ -2,6 +2,13 @@
 # Starts the local Firebird 3 server (as user firebird) and makes sure SYSDBA's password is masterkey,
 # which Upgrader.CreateNewDatabase and the default database settings use. Run as root.
 set -u
+# the Control Panel's New Database reconnects by the machine's name: listen on its addresses too
+conf=/etc/firebird/3.0/firebird.conf
+if grep -q '^RemoteBindAddress = localhost' "$conf"; then
+  sed -i 's/^RemoteBindAddress = localhost/#&/' "$conf"
+  pkill -x fbguard; pkill -x firebird
+  for i in $(seq 1 30); do ss -ltn | grep -q ':3050 ' || break; sleep 1; done
+fi
 if ! ss -ltn 2>/dev/null | grep -q ':3050 '; then
   su -s /bin/sh firebird -c "/usr/sbin/fbguard -daemon -forever"
   for i in $(seq 1 30); do ss -ltn | grep -q ':3050 ' && break; sleep 1; done
