@@ -199,8 +199,8 @@ namespace BelreTro
       
         internal static Appointment[] LoadCurrentAppointments(Client client)
         {
-            // Current means starting on or after today's midnight and not cancelled, either early
-            // or late. An appointment from earlier today still counts as current.
+            // Current means starting on or after today's midnight, neither cancelled nor missed
+            // (did not attend). An appointment from earlier today still counts as current.
             WhereSQL where = new WhereSQL(Database.GetField<Appointment>("contact_id"), OperatorSQL.Equal, client.Id);
             where.And(Database.GetField<Appointment>("start"), OperatorSQL.LaterThanEqual, DateTime.Now.Date);
             where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.Cancelled);
@@ -212,7 +212,7 @@ namespace BelreTro
         internal static Appointment[] LoadHistoricalAppointments(Client client)
         {
             // Historical is the complement of the current query: starts before today's midnight,
-            // with both cancelled statuses excluded.
+            // with cancelled and did-not-attend appointments excluded.
             WhereSQL where = new WhereSQL(Database.GetField<Appointment>("contact_id"), OperatorSQL.Equal, client.Id);
             where.And(Database.GetField<Appointment>("start"), OperatorSQL.EarlierThan, DateTime.Now.Date);
             where.And(Database.GetField<Appointment>("status"), OperatorSQL.NotEqual, (int)AppointmentStatus.Cancelled);
@@ -223,9 +223,8 @@ namespace BelreTro
 
         internal static Appointment[] LoadCancelledAppointments(Client client)
         {
-            // Two separate queries, one per cancelled status, are appended in turn. Early
-            // cancellations come first in the result, followed by late ones, with no further
-            // sorting.
+            // Two separate queries, one per status, are appended in turn. Cancelled appointments
+            // come first in the result, followed by those not attended, with no further sorting.
             List<Appointment> list = new List<Appointment>();
             WhereSQL where = new WhereSQL(Database.GetField<Appointment>("contact_id"), OperatorSQL.Equal, client.Id);
             where.And(Database.GetField<Appointment>("status"), OperatorSQL.Equal, (int)AppointmentStatus.Cancelled);

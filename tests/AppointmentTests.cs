@@ -79,6 +79,9 @@ namespace BelreTro.Tests
 
             Find<DateTimePicker>(screen, "dtpDay").Value = DateTime.Today.AddDays(1);
             Assert.Equal(tomorrow.Id, ((Appointment)grid.Rows.Single().Tag).Id);
+            // a day with none leaves nothing in the editor
+            Find<DateTimePicker>(screen, "dtpDay").Value = DateTime.Today.AddDays(2);
+            Assert.Null(Find<AppointmentControl>(screen, "aptAppointment").Appointment);
         }
 
         [Fact]
@@ -222,6 +225,11 @@ namespace BelreTro.Tests
             // paying straight away stamps it
             walkIn.Status = AppointmentStatus.FinishedPaid;
             Assert.NotNull(walkIn.ActualFinish);
+
+            // the same status saved again keeps its stamp
+            walkIn.ActualFinish = finished;
+            walkIn.Status = AppointmentStatus.FinishedPaid;
+            Assert.Equal(finished, walkIn.ActualFinish);
         }
     }
 }

@@ -110,6 +110,7 @@ namespace BelreTro.Tests
             Assert.Equal(2, grid.Rows.Count);
             Answer(() => Click(screen, "btnRemove"), box => box.DialogResult = DialogResult.Yes);
             Assert.Equal(new[] { "Anne" }, Shown(grid, "FirstName"));
+            Assert.Equal("1 client(s) found", Find<Label>(screen, "lblMatches").Text);
             Assert.Equal("Anne", Program.LoadClients().Single().ContactDetails.FirstName);
         }
 
@@ -174,10 +175,13 @@ namespace BelreTro.Tests
             Assert.Contains("Fitzroy", suburb.AutoCompleteCustomSource.Cast<string>());
             Assert.Contains("Brisbane City", suburb.AutoCompleteCustomSource.Cast<string>());
 
-            // leaving the suburb with no state predicts from the Default State setting
+            // Enter in the suburb box takes a suggestion, not OK; leaving it with no state predicts
+            // from the Default State setting
             form.ActiveControl = suburb;
+            Assert.Null(form.AcceptButton);
             suburb.Text = "richmond";
             form.ActiveControl = Find<Control>(form, "txtPhone");
+            Assert.Same(Find<Button>(form, "btnOK"), form.AcceptButton);
             Assert.Equal("QLD", state.Text);
             Assert.Equal("4822", Find<Control>(form, "txtPostcode").Text);
 

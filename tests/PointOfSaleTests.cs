@@ -187,9 +187,10 @@ namespace BelreTro.Tests
             Assert.NotEqual(AppointmentStatus.FinishedPaid, Program.LoadAppointment(screen.Appointment.Invoice).Status);
             Assert.Equal(Totals(22, 2, 10, 12), Text(screen, "lblTotals"));
 
-            // the rest with a note, the invoice printed: change is given, stock stays
+            // the rest with a note, the invoice printed as the Print setting says: change is given, stock stays
+            Settings.Print = true;
             DateTime start = DateTime.Now.AddSeconds(-1);
-            Answer(() => Click(screen, "btnPay"), d => { Find<CheckBox>(d, "chkPrintInvoice").Checked = true; Press(d, "$20"); Click(d, "btnOK"); });
+            Pay(screen, "$20");
             Assert.Matches(@"Change\s+-8\.00[\s\S]*TOTAL \$22\.00", PrintedText(name, start));
             Assert.Equal(9, StockOf(item));
             Appointment saved = Program.LoadAppointment(screen.Appointment.Invoice);
@@ -232,13 +233,14 @@ namespace BelreTro.Tests
             Assert.Equal("12.50", Text(form, "txtCash"));
             Assert.Equal("9.50", Text(form, "txtOwing"));
 
+            // keys pressed after a note go on from its total
             form.ActiveControl = Find<TextBox>(form, "txtEftpos");
-            Press(form, "$20");
+            Press(form, "$20", ".", "5");
             Assert.Equal("12.50", Text(form, "txtCash"));
-            Assert.Equal("20.00", Text(form, "txtEftpos"));
-            Assert.Equal("32.50", Text(form, "txtTender"));
+            Assert.Equal("20.50", Text(form, "txtEftpos"));
+            Assert.Equal("33.00", Text(form, "txtTender"));
             Assert.Equal("0.00", Text(form, "txtOwing"));
-            Assert.Equal("10.50", Text(form, "txtChange"));
+            Assert.Equal("11.00", Text(form, "txtChange"));
 
             Press(form, "Clear");
             Assert.Equal("0.00", Text(form, "txtEftpos"));

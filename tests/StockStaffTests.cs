@@ -227,6 +227,7 @@ namespace BelreTro.Tests
         public void NewStaffIsListedAndOfferedByTheAppointmentEditor()
         {
             TestDatabase.ConnectProgram();
+            AppointmentScreen appointments = ShowScreen<AppointmentScreen>();
             StaffScreen screen = ShowScreen<StaffScreen>();
             Answer(() => Click(screen, "btnNew"), d =>
             {
@@ -236,11 +237,10 @@ namespace BelreTro.Tests
             });
             Assert.Equal(new[] { "Anna Lee" }, Names(Find<Solve_iGrid>(screen, "igrStaff")));
 
-            BelreTro.Controls.AppointmentControl editor = new BelreTro.Controls.AppointmentControl();
-            Form form = new Form();
-            form.Controls.Add(editor);
-            form.Show();
-            Assert.Equal(new[] { "Anna Lee" }, Find<ComboBox>(editor, "cmbStaff").Items.Cast<Staff>().Select(s => s.ToString()));
+            // the Appointments screen, made before, offers the new staff once chosen again
+            appointments.BeforeReload();
+            appointments.Reload();
+            Assert.Equal(new[] { "Anna Lee" }, Find<ComboBox>(appointments, "cmbStaff").Items.Cast<Staff>().Select(s => s.ToString()));
         }
 
         [Fact]

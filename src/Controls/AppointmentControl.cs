@@ -163,6 +163,16 @@ namespace BelreTro.Controls
                 cmbStatus.Items.Add(status.ToString().SpaceOutCapitals());
             }
 
+            LoadStaff();
+            this.Enabled = false;
+        }
+
+        /// <summary>
+        /// Fills the staff list with the active users. The Appointments screen calls it again on
+        /// each reload, so staff added since are offered.
+        /// </summary>
+        public void LoadStaff()
+        {
             Staff[] users = Program.LoadActiveUsers();
             // If no users come back, any existing staff items are left in place.
             if (users != null)
@@ -173,7 +183,6 @@ namespace BelreTro.Controls
                     cmbStaff.Items.Add(staff);
                 }
             }
-            this.Enabled = false;
         }
 
         private void dtpStart_ValueChanged(object sender, EventArgs e)

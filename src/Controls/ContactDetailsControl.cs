@@ -724,10 +724,9 @@ namespace BelreTro.Controls
                     txtPostcode.Text = pc_result;
             }
 
-            // This restores the AcceptButton that txtSuburb_Enter removed. The exact-type test
-            // means forms derived from Form, and controls nested deeper, are skipped by both
-            // handlers.
-            if (Parent != null && Parent.GetType() == typeof(Form))
+            // This restores the AcceptButton that txtSuburb_Enter removed. Controls nested deeper
+            // than the form are skipped by both handlers.
+            if (Parent is Form)
             {
                 Form frm = (Form)Parent;
                 frm.AcceptButton = acceptButton;
@@ -739,7 +738,7 @@ namespace BelreTro.Controls
             // The form's AcceptButton is cleared while the suburb box has focus, so pressing Enter
             // to pick a suggestion does not also trigger that button. It is kept and put back in
             // txtSuburb_Leave.
-            if (Parent != null && Parent.GetType() == typeof(Form))
+            if (Parent is Form)
             {
                 Form frm = (Form)Parent;
                 // This cast throws if the form's AcceptButton is an IButtonControl that is not a

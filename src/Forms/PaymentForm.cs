@@ -821,6 +821,7 @@ namespace BelreTro.Forms
             this.pointsString = "test";
             this.ignoreTextUpdate = false;
             InitializeComponent();
+            this.chkPrintInvoice.Checked = Settings.Print;
         }
 
         private void btnNumPad_Click(object sender, EventArgs e)
@@ -870,18 +871,10 @@ namespace BelreTro.Forms
 
                 //Adds together.
                 txtFocus.Text = (oldValue + addvalue).ToString("0.00");
-                buttonBuffer = "";
 
-                // Rebuilds the keypad buffer from the new total, stopping at the first '0'. For
-                // example, "35.50" gives "35.5".
-                foreach (char s in txtFocus.Text)
-                {
-                    if (s == '0') break;
-                    else
-                    {
-                        buttonBuffer += s.ToString();
-                    }
-                }
+                // Rebuilds the keypad buffer from the new total, less its trailing zeros and point.
+                // For example, "35.50" gives "35.5" and "20.00" gives "20".
+                buttonBuffer = txtFocus.Text.TrimEnd('0').TrimEnd('.');
             }
             catch
             {

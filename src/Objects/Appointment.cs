@@ -100,8 +100,10 @@ namespace BelreTro.Objects
             }
             set
             {
-                // The setter stamps times as a side effect, so assigning a status, including while
-                // loading from the database, overwrites the recorded times with the current time.
+                // The setter stamps times as a side effect when the status changes, so assigning
+                // the same status again keeps the recorded times.
+                if (value == this.status)
+                    return;
                 switch (value)
                 {
                     case AppointmentStatus.FinishedPaid:

@@ -15,80 +15,24 @@ namespace BelreTro.Screens
     /// </summary>
     public class AppointmentScreen : SolveScreen
     {
-        public AppointmentScreen()
-        {
-            InitializeComponent();
-        }
+        #region designer
+        private System.ComponentModel.IContainer components = null;
 
-        public override void BeforeReload()
+        protected override void Dispose(bool disposing)
         {
-            aptAppointment.Appointment = null;
-        }
-
-        public override void Reload()
-        {
-            Appointment[] appointments = Program.LoadAppointments(dtpDay.Value);
-            Array.Sort(appointments, Appointment.Compare);
-            igrAppointments.FillRows(appointments);
-        }
-
-        private void dtpDay_ValueChanged(object sender, EventArgs e)
-        {
-            Reload();
-        }
-
-        private void igrAppointments_CurRowChanged(object sender, EventArgs e)
-        {
-            // the control fills its lists when it loads, and its Load brings the chosen row in
-            if (aptAppointment.Created && igrAppointments.SelectedRows.Count > 0)
+            if (disposing && (components != null))
             {
-                aptAppointment.Appointment = (Appointment)igrAppointments.SelectedRows[0].Tag;
+                components.Dispose();
             }
+            base.Dispose(disposing);
         }
 
-        private void btnNew_Click(object sender, EventArgs e)
-        {
-            // starts at the chosen day's opening time, with no length yet
-            Appointment appointment = new Appointment();
-            appointment.Start = dtpDay.Value.Date.Add(BusinessHours.ForDate(dtpDay.Value).Start.TimeOfDay);
-            aptAppointment.Appointment = appointment;
-            aptAppointment.SetFocusToFirstname();
-        }
-
-        private void btnSave_Click(object sender, EventArgs e)
-        {
-            if (aptAppointment.Valid())
-            {
-                Save(aptAppointment.Appointment);
-                Reload();
-            }
-        }
-
-        private void btnFinish_Click(object sender, EventArgs e)
-        {
-            if (aptAppointment.Valid())
-            {
-                Appointment appointment = aptAppointment.Appointment;
-                Program.FinishAppointment(appointment);
-                Save(appointment);
-            }
-        }
-
-        // the client and the invoice are saved with it
-        private static void Save(Appointment appointment)
-        {
-            appointment.Invoice.Client = appointment.Client;
-            appointment.Save();
-        }
-
-        private void aptAppointment_PredictLengthClick(object sender, bool isChecked)
-        {
-            Appointment appointment = aptAppointment.Appointment;
-            if (isChecked && appointment != null && appointment.Invoice.Length > 0)
-            {
-                aptAppointment.Length = appointment.Invoice.Length;
-            }
-        }
+        private DateTimePicker dtpDay;
+        private Solve_iGrid igrAppointments;
+        private AppointmentControl aptAppointment;
+        private SolveButton btnNew;
+        private SolveButton btnSave;
+        private SolveButton btnFinish;
 
         private void InitializeComponent()
         {
@@ -148,31 +92,40 @@ namespace BelreTro.Screens
             // btnNew
             // 
             this.btnNew.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnNew.BackColor = Color.White;
             this.btnNew.Location = new Point(699, 103);
             this.btnNew.Name = "btnNew";
             this.btnNew.Size = new Size(80, 60);
             this.btnNew.TabIndex = 3;
             this.btnNew.Text = "New";
+            this.btnNew.TextImageRelation = TextImageRelation.ImageAboveText;
+            this.btnNew.UseVisualStyleBackColor = false;
             this.btnNew.Click += new EventHandler(this.btnNew_Click);
             // 
             // btnSave
             // 
             this.btnSave.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnSave.BackColor = Color.White;
             this.btnSave.Location = new Point(699, 169);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new Size(80, 60);
             this.btnSave.TabIndex = 4;
             this.btnSave.Text = "Save";
+            this.btnSave.TextImageRelation = TextImageRelation.ImageAboveText;
+            this.btnSave.UseVisualStyleBackColor = false;
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             // 
             // btnFinish
             // 
             this.btnFinish.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.btnFinish.BackColor = Color.White;
             this.btnFinish.Location = new Point(699, 235);
             this.btnFinish.Name = "btnFinish";
             this.btnFinish.Size = new Size(80, 60);
             this.btnFinish.TabIndex = 5;
             this.btnFinish.Text = "Finish";
+            this.btnFinish.TextImageRelation = TextImageRelation.ImageAboveText;
+            this.btnFinish.UseVisualStyleBackColor = false;
             this.btnFinish.Click += new EventHandler(this.btnFinish_Click);
             // 
             // AppointmentScreen
@@ -190,12 +143,83 @@ namespace BelreTro.Screens
             this.Title = "Appointments";
             this.ResumeLayout(false);
         }
+        #endregion
 
-        private DateTimePicker dtpDay;
-        private Solve_iGrid igrAppointments;
-        private AppointmentControl aptAppointment;
-        private SolveButton btnNew;
-        private SolveButton btnSave;
-        private SolveButton btnFinish;
+        public AppointmentScreen()
+        {
+            InitializeComponent();
+        }
+
+        public override void BeforeReload()
+        {
+            aptAppointment.Appointment = null;
+            aptAppointment.LoadStaff();
+        }
+
+        public override void Reload()
+        {
+            Appointment[] appointments = Program.LoadAppointments(dtpDay.Value);
+            Array.Sort(appointments, Appointment.Compare);
+            igrAppointments.FillRows(appointments);
+        }
+
+        private void dtpDay_ValueChanged(object sender, EventArgs e)
+        {
+            BeforeReload();
+            Reload();
+        }
+
+        private void igrAppointments_CurRowChanged(object sender, EventArgs e)
+        {
+            // the control fills its lists when it loads, and its Load brings the chosen row in
+            if (aptAppointment.Created && igrAppointments.SelectedRows.Count > 0)
+            {
+                aptAppointment.Appointment = (Appointment)igrAppointments.SelectedRows[0].Tag;
+            }
+        }
+
+        private void btnNew_Click(object sender, EventArgs e)
+        {
+            // starts at the chosen day's opening time, with no length yet
+            Appointment appointment = new Appointment();
+            appointment.Start = dtpDay.Value.Date.Add(BusinessHours.ForDate(dtpDay.Value).Start.TimeOfDay);
+            aptAppointment.Appointment = appointment;
+            aptAppointment.SetFocusToFirstname();
+        }
+
+        private void btnSave_Click(object sender, EventArgs e)
+        {
+            if (aptAppointment.Valid())
+            {
+                Save(aptAppointment.Appointment);
+                Reload();
+            }
+        }
+
+        private void btnFinish_Click(object sender, EventArgs e)
+        {
+            if (aptAppointment.Valid())
+            {
+                Appointment appointment = aptAppointment.Appointment;
+                Program.FinishAppointment(appointment);
+                Save(appointment);
+            }
+        }
+
+        // the client and the invoice are saved with it
+        private static void Save(Appointment appointment)
+        {
+            appointment.Invoice.Client = appointment.Client;
+            appointment.Save();
+        }
+
+        private void aptAppointment_PredictLengthClick(object sender, bool isChecked)
+        {
+            Appointment appointment = aptAppointment.Appointment;
+            if (isChecked && appointment != null && appointment.Invoice.Length > 0)
+            {
+                aptAppointment.Length = appointment.Invoice.Length;
+            }
+        }
     }
 }

@@ -58,9 +58,10 @@ namespace BelreTro.Screens
         {
           client.Disable();
           client.Save();
-          // The row is taken out of the grid directly instead of calling Reload, so the search
-          // filter and match count are not rerun here.
+          // The row is taken out of the grid directly instead of calling Reload; the search
+          // filter is rerun for the match count.
           igrClient.Rows.RemoveAt(igrClient.SelectedRows[0].Index);
+          FilterName();
         }
       }
     }
