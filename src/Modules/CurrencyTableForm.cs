@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Windows.Forms;
+using SolveIT2.SolveControls;
 
 namespace BelreTro.Modules
 {
@@ -9,65 +9,192 @@ namespace BelreTro.Modules
     /// Edits the currency rates and the default code. Changes are kept in the form and handed to
     /// CurrencyConverter only on OK, so Cancel leaves the rates as they were.
     /// </summary>
-    public class CurrencyTableForm : Form
+    public class CurrencyTableForm : SolveForm
     {
-        private ListView lvwRates = new ListView();
-        private TextBox txtCode = new TextBox();
-        private TextBox txtRate = new TextBox();
-        private ComboBox cmbDefault = new ComboBox();
-        private Button btnSet = new Button();
-        private Button btnRemove = new Button();
-        private Button btnOK = new Button();
-        private Button btnCancel = new Button();
+        #region designer
+        private System.ComponentModel.IContainer components;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private ListView lvwRates;
+        private ColumnHeader colCode;
+        private ColumnHeader colRate;
+        private SolveLabel lblCode;
+        private SolveTextBox txtCode;
+        private SolveLabel lblRate;
+        private SolveTextBox txtRate;
+        private SolveButton btnSet;
+        private SolveButton btnRemove;
+        private SolveLabel lblDefault;
+        private ComboBox cmbDefault;
+        private SolveButton btnOK;
+        private SolveButton btnCancel;
+
+        private void InitializeComponent()
+        {
+            this.lvwRates = new System.Windows.Forms.ListView();
+            this.colCode = new System.Windows.Forms.ColumnHeader();
+            this.colRate = new System.Windows.Forms.ColumnHeader();
+            this.lblCode = new SolveIT2.SolveControls.SolveLabel();
+            this.txtCode = new SolveIT2.SolveControls.SolveTextBox();
+            this.lblRate = new SolveIT2.SolveControls.SolveLabel();
+            this.txtRate = new SolveIT2.SolveControls.SolveTextBox();
+            this.btnSet = new SolveIT2.SolveControls.SolveButton();
+            this.btnRemove = new SolveIT2.SolveControls.SolveButton();
+            this.lblDefault = new SolveIT2.SolveControls.SolveLabel();
+            this.cmbDefault = new System.Windows.Forms.ComboBox();
+            this.btnOK = new SolveIT2.SolveControls.SolveButton();
+            this.btnCancel = new SolveIT2.SolveControls.SolveButton();
+            this.SuspendLayout();
+            // 
+            // lvwRates
+            // 
+            this.lvwRates.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.colCode,
+            this.colRate});
+            this.lvwRates.FullRowSelect = true;
+            this.lvwRates.HideSelection = false;
+            this.lvwRates.Location = new System.Drawing.Point(12, 12);
+            this.lvwRates.MultiSelect = false;
+            this.lvwRates.Name = "lvwRates";
+            this.lvwRates.Size = new System.Drawing.Size(220, 230);
+            this.lvwRates.TabIndex = 0;
+            this.lvwRates.View = System.Windows.Forms.View.Details;
+            this.lvwRates.SelectedIndexChanged += new System.EventHandler(this.lvwRates_SelectedIndexChanged);
+            // 
+            // colCode
+            // 
+            this.colCode.Text = "Code";
+            this.colCode.Width = 100;
+            // 
+            // colRate
+            // 
+            this.colRate.Text = "Rate";
+            this.colRate.Width = 100;
+            // 
+            // lblCode
+            // 
+            this.lblCode.Location = new System.Drawing.Point(244, 12);
+            this.lblCode.Name = "lblCode";
+            this.lblCode.Size = new System.Drawing.Size(150, 20);
+            this.lblCode.TabIndex = 1;
+            this.lblCode.Text = "Code";
+            // 
+            // txtCode
+            // 
+            this.txtCode.Location = new System.Drawing.Point(244, 30);
+            this.txtCode.Name = "txtCode";
+            this.txtCode.Size = new System.Drawing.Size(150, 20);
+            this.txtCode.TabIndex = 2;
+            // 
+            // lblRate
+            // 
+            this.lblRate.Location = new System.Drawing.Point(244, 56);
+            this.lblRate.Name = "lblRate";
+            this.lblRate.Size = new System.Drawing.Size(150, 20);
+            this.lblRate.TabIndex = 3;
+            this.lblRate.Text = "Rate";
+            // 
+            // txtRate
+            // 
+            this.txtRate.Location = new System.Drawing.Point(244, 74);
+            this.txtRate.Name = "txtRate";
+            this.txtRate.Size = new System.Drawing.Size(150, 20);
+            this.txtRate.TabIndex = 4;
+            // 
+            // btnSet
+            // 
+            this.btnSet.Location = new System.Drawing.Point(244, 102);
+            this.btnSet.Name = "btnSet";
+            this.btnSet.Size = new System.Drawing.Size(150, 26);
+            this.btnSet.TabIndex = 5;
+            this.btnSet.Text = "Add / Change";
+            this.btnSet.Click += new System.EventHandler(this.btnSet_Click);
+            // 
+            // btnRemove
+            // 
+            this.btnRemove.Location = new System.Drawing.Point(244, 132);
+            this.btnRemove.Name = "btnRemove";
+            this.btnRemove.Size = new System.Drawing.Size(150, 26);
+            this.btnRemove.TabIndex = 6;
+            this.btnRemove.Text = "Remove";
+            this.btnRemove.Click += new System.EventHandler(this.btnRemove_Click);
+            // 
+            // lblDefault
+            // 
+            this.lblDefault.Location = new System.Drawing.Point(244, 176);
+            this.lblDefault.Name = "lblDefault";
+            this.lblDefault.Size = new System.Drawing.Size(150, 20);
+            this.lblDefault.TabIndex = 7;
+            this.lblDefault.Text = "Default code";
+            // 
+            // cmbDefault
+            // 
+            this.cmbDefault.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbDefault.Location = new System.Drawing.Point(244, 194);
+            this.cmbDefault.Name = "cmbDefault";
+            this.cmbDefault.Size = new System.Drawing.Size(150, 20);
+            this.cmbDefault.TabIndex = 8;
+            // 
+            // btnOK
+            // 
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.Location = new System.Drawing.Point(232, 254);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
+            this.btnOK.TabIndex = 9;
+            this.btnOK.Text = "OK";
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
+            // btnCancel
+            // 
+            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Location = new System.Drawing.Point(318, 254);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 10;
+            this.btnCancel.Text = "Cancel";
+            // 
+            // CurrencyTableForm
+            // 
+            this.AcceptButton = this.btnOK;
+            this.CancelButton = this.btnCancel;
+            this.ClientSize = new System.Drawing.Size(405, 290);
+            this.Controls.Add(this.lvwRates);
+            this.Controls.Add(this.lblCode);
+            this.Controls.Add(this.txtCode);
+            this.Controls.Add(this.lblRate);
+            this.Controls.Add(this.txtRate);
+            this.Controls.Add(this.btnSet);
+            this.Controls.Add(this.btnRemove);
+            this.Controls.Add(this.lblDefault);
+            this.Controls.Add(this.cmbDefault);
+            this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnCancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "CurrencyTableForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Currency Table";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+        #endregion
 
         private SortedDictionary<string, double> rates = new SortedDictionary<string, double>();
         private HashSet<string> removedCodes = new HashSet<string>();
 
         public CurrencyTableForm()
         {
-            lvwRates.Location = new Point(12, 12);
-            lvwRates.Size = new Size(220, 230);
-            lvwRates.View = View.Details;
-            lvwRates.FullRowSelect = true;
-            lvwRates.HideSelection = false;
-            lvwRates.MultiSelect = false;
-            lvwRates.Columns.Add("Code", 100);
-            lvwRates.Columns.Add("Rate", 100);
-            lvwRates.SelectedIndexChanged += new EventHandler(lvwRates_SelectedIndexChanged);
-            Controls.Add(lvwRates);
-
-            AddLabel("Code", 12);
-            AddControl(txtCode, 30);
-            AddLabel("Rate", 56);
-            AddControl(txtRate, 74);
-            AddControl(btnSet, 102);
-            AddControl(btnRemove, 132);
-            AddLabel("Default code", 176);
-            AddControl(cmbDefault, 194);
-            btnSet.Text = "Add / Change";
-            btnSet.Click += new EventHandler(btnSet_Click);
-            btnRemove.Text = "Remove";
-            btnRemove.Click += new EventHandler(btnRemove_Click);
-            cmbDefault.DropDownStyle = ComboBoxStyle.DropDownList;
-
-            btnOK.Text = "OK";
-            btnOK.Location = new Point(232, 254);
-            btnOK.DialogResult = DialogResult.OK;
-            btnOK.Click += new EventHandler(btnOK_Click);
-            btnCancel.Text = "Cancel";
-            btnCancel.Location = new Point(318, 254);
-            btnCancel.DialogResult = DialogResult.Cancel;
-            Controls.Add(btnOK);
-            Controls.Add(btnCancel);
-
-            AcceptButton = btnOK;
-            CancelButton = btnCancel;
-            ClientSize = new Size(405, 290);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            StartPosition = FormStartPosition.CenterParent;
-            Text = "Currency Table";
+            InitializeComponent();
 
             // Rates removed earlier stay in the converter, disabled once saved.
             foreach (CurrencyRate rate in CurrencyConverter.Rates)
@@ -78,20 +205,6 @@ namespace BelreTro.Modules
                 }
             }
             FillList();
-        }
-
-        private void AddLabel(string text, int y)
-        {
-            Label label = new Label();
-            label.Text = text;
-            AddControl(label, y);
-        }
-
-        private void AddControl(Control control, int y)
-        {
-            control.Location = new Point(244, y);
-            control.Size = new Size(150, control is Button ? 26 : 20);
-            Controls.Add(control);
         }
 
         // Shows the rates and offers their codes as the default, keeping the chosen one (the
