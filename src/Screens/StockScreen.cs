@@ -1,5 +1,5 @@
 using System;
-using System.Linq;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using SolveIT2.SolveControls;
 using BelreTro.Objects;
@@ -237,6 +237,19 @@ namespace BelreTro.Screens
             spgItem.AddProperty("Length", item.Length);
         }
 
+        // the index of the item's row in the grid
+        private int RowIndex(Item item)
+        {
+            for (int i = 0; i < igrItems.Rows.Count; i++)
+            {
+                if (igrItems.Rows[i].Tag == item)
+                {
+                    return i;
+                }
+            }
+            return -1;
+        }
+
         private void btnNewGroup_Click(object sender, EventArgs e)
         {
             Group group = new Group();
@@ -266,7 +279,13 @@ namespace BelreTro.Screens
                 itemGroup.Save();
             }
             // The new item goes first, where the grid's current row falls after filling.
-            igrItems.FillRows(new Item[] { item }.Concat(igrItems.Rows.Select(r => (Item)r.Tag)).ToList());
+            List<Item> items = new List<Item>();
+            items.Add(item);
+            for (int i = 0; i < igrItems.Rows.Count; i++)
+            {
+                items.Add((Item)igrItems.Rows[i].Tag);
+            }
+            igrItems.FillRows(items);
             ShowItem(item);
         }
 
@@ -287,7 +306,7 @@ namespace BelreTro.Screens
             item.StockRequired = (double)spgItem.GetProperty("Stock Required");
             item.Length = (double)spgItem.GetProperty("Length");
             item.Save();
-            igrItems.UpdateRow(igrItems.Rows.First(r => r.Tag == item).Index, item);
+            igrItems.UpdateRow(RowIndex(item), item);
         }
 
         /// <summary>
@@ -304,7 +323,7 @@ namespace BelreTro.Screens
                 itemGroup.Disable();
                 itemGroup.Save();
             }
-            int index = igrItems.Rows.First(r => r.Tag == item).Index;
+            int index = RowIndex(item);
             ShowItem(null);
             igrItems.Rows.RemoveAt(index);
         }
