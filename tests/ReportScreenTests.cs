@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using BelreTro.Objects;
 using BelreTro.Screens;
 using SolveIT2.Objects;
 using SolveIT2.SolveControls;
@@ -15,6 +16,37 @@ using static BelreTro.Tests.Ui;
 
 namespace BelreTro.Tests
 {
+    /// <summary>
+    /// A new database for the report tests, with payments and appointments today and 60 days ago.
+    /// </summary>
+    public class ReportData
+    {
+        public ReportData()
+        {
+            TestDatabase.ConnectProgram();
+            foreach (DateTime day in new DateTime[] { DateTime.Today.AddHours(10), DateTime.Today.AddDays(-60) })
+            {
+                Invoice invoice = new Invoice();
+                invoice.Save();
+                Payment payment = new Payment();
+                payment.InvoiceId = invoice.Id;
+                payment.Date = day;
+                payment.Cash = 50;
+                payment.Eftpos = 20.5;
+                payment.Change = 5;
+                payment.Save();
+                foreach (AppointmentStatus status in new AppointmentStatus[] { AppointmentStatus.FinishedUnpaid, AppointmentStatus.Cancelled, AppointmentStatus.FinishedUnpaid })
+                {
+                    Appointment appointment = new Appointment();
+                    appointment.Start = day;
+                    appointment.Finish = day.AddHours(1);
+                    appointment.Status = status;
+                    appointment.Save();
+                }
+            }
+        }
+    }
+
     public class ReportScreenTests : IClassFixture<ReportData>
     {
         private const string Payments = "Payments between two dates";

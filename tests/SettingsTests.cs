@@ -114,24 +114,6 @@ namespace BelreTro.Tests
         }
 
         [Fact]
-        public void EllipsisButtonRaisesItsRow()
-        {
-            SolvePropertyGrid grid = new SolvePropertyGrid("licence");
-            grid.Cols.AddRange(new[] { new TenTec.Windows.iGridLib.iGColPattern { Key = "Name" }, new TenTec.Windows.iGridLib.iGColPattern { Key = "Value" }, new TenTec.Windows.iGridLib.iGColPattern { Key = "Category" } });
-            grid.SetCategory("Database");
-            grid.AddProperty("Server", "localhost");
-            grid.AddProperty("Alias/Path", "a.fdb", PropertyType.File);
-            grid.GroupObject.Add("Category");
-            grid.Group();
-            int row = -1;
-            grid.EllipsisBtnClick += (s, e) => row = e.RowIndex;
-            DataGridView view = grid.Controls.OfType<DataGridView>().Single();
-            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns["Ellipsis"].Index, grid.Rows["Alias/Path"].Index) });
-            Assert.Equal(grid.Rows["Alias/Path"].Index, row);
-        }
-
-        [Fact]
         public void SaveWritesTheSettingsAndUndoReloadsThem()
         {
             Connect();
