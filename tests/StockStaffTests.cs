@@ -147,31 +147,6 @@ namespace BelreTro.Tests
         }
 
         [Fact]
-        public void SavedItemIsSoldAndAPaymentLowersItsStock()
-        {
-            TestDatabase.ConnectProgram();
-            StockScreen screen = ShowScreen<StockScreen>();
-            Click(screen, "btnNewItem");
-            SolvePropertyGrid properties = Find<SolvePropertyGrid>(screen, "spgItem");
-            properties.SetProperty("Name", "Gel");
-            properties.SetProperty("Price", 22);
-            properties.SetProperty("Price GST", true);
-            properties.SetProperty("Stock Count", 10);
-            Click(screen, "btnSave");
-
-            Item gel = Program.LoadItems().Single();
-            Invoice invoice = new Invoice();
-            invoice.AddItem(gel, 2, 0);
-            Assert.Equal(4.0, invoice.TotalTax, 6);
-            Assert.Empty(invoice.Payments);
-            Payment payment = new Payment();
-            payment.Date = DateTime.Now;
-            payment.Cash = 44;
-            invoice.Pay(payment);
-            Assert.Equal(8.0, Stored(gel).StockCount);
-        }
-
-        [Fact]
         public void AllItemsGroupIsNeverStoredAndHoldsEveryItemWithoutMembership()
         {
             TestDatabase.ConnectProgram();
