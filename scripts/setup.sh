@@ -4,7 +4,7 @@
 set -eu
 here=$(cd "$(dirname "$0")" && pwd)
 need=""
-for p in mono-complete xvfb firebird3.0-server firebird3.0-utils cups printer-driver-cups-pdf imagemagick xdotool gcc fonts-urw-base35; do
+for p in mono-complete xvfb firebird3.0-server firebird3.0-utils cups printer-driver-cups-pdf poppler-utils gcc fonts-urw-base35; do
   dpkg -s "$p" >/dev/null 2>&1 || need="$need $p"
 done
 if [ -n "$need" ]; then
