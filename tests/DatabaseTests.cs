@@ -1,12 +1,20 @@
-// Tests of the data layer and the schema against the local Firebird server.
+// Tests of the program's start (database settings, trial, main window), the data layer and the
+// schema against the local Firebird server.
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using BelreTro.Core;
+using BelreTro.Forms;
 using BelreTro.Objects;
+using BelreTro.Screens;
 using SolveIT2.Database;
 using SolveIT2.Objects;
+using SolveIT2.SolveControls;
+using SolveIT2.Utilities;
 using Xunit;
+
+using static BelreTro.Tests.Ui;
 
 namespace BelreTro.Tests
 {
@@ -47,6 +55,72 @@ namespace BelreTro.Tests
             Assert.True(Upgrader.UpgradeDatabase(database));
             Assert.Equal(suburbs, Convert.ToInt32(TestDatabase.Scalar(database, "select count(*) from SUBURB")));
             Assert.Equal(reports, Convert.ToInt32(TestDatabase.Scalar(database, "select count(*) from REPORT")));
+        }
+
+        [Fact]
+        public void SettingsDialogMakesANewDatabaseThatTheProgramThenConnectsTo()
+        {
+            // settings that fail, as on a first start
+            RegistrySettings.ProgramName = "BelreTro.Tests";
+            RegistrySettings.DatabaseServer = "127.0.0.1";
+            RegistrySettings.DatabasePath = TestDatabase.NewPath();
+            RegistrySettings.DatabasePort = 3051;
+            RegistrySettings.DatabaseUsername = "nobody";
+            RegistrySettings.DatabasePassword = "none";
+            bool connected = true;
+            Answer(() => connected = Program.ConnectToDatabase(), box => Press(box, "OK"));
+            Assert.False(connected);
+
+            // as Program.Main does then: the dialog, New Database, OK, and connect again
+            string path = TestDatabase.NewPath();
+            DialogResult result = DialogResult.None;
+            Answer(() => result = new DatabaseSettingsForm().ShowDialog(), d =>
+            {
+                Answer(() => Click(d, "btnNewDatabase"), f => ChooseFile(f, path, 0));
+                Click(d, "btnOK");
+            });
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(new object[] { "localhost", path, 3050, "SYSDBA", "masterkey" }, new object[] { RegistrySettings.DatabaseServer,
+                RegistrySettings.DatabasePath, RegistrySettings.DatabasePort, RegistrySettings.DatabaseUsername, RegistrySettings.DatabasePassword });
+            Assert.True(Program.ConnectToDatabase());
+            Assert.NotEmpty(Program.LoadReports());
+        }
+
+        [Fact]
+        public void AnEndedTrialClosesTheMainForm()
+        {
+            TestDatabase.ConnectProgram();
+            Registration reg = new Registration();
+            reg.Date = DateTime.Today.AddDays(-30);
+            reg.Save();
+            MainForm form = new MainForm();
+            // Continue does nothing, Close closes the form while it loads (after which mono's Show
+            // throws, where Windows' returns)
+            Answer(() => Record.Exception(() => form.Show()), d =>
+            {
+                Press(d, "Continue");
+                Assert.Equal(DialogResult.None, d.DialogResult);
+                Press(d, "Close");
+            });
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void InTheTrialEachTabShowsItsScreenAndExitCloses()
+        {
+            TestDatabase.ConnectProgram();
+            MainForm form = new MainForm();
+            Answer(() => form.Show(), d => Press(d, "Continue"));
+            ToolStrip menu = Find<ToolStrip>(form, "tlsMenu");
+            foreach ((string tab, Type screen) in new[] { ("tabPointOfSale", typeof(PointOfSaleScreen)), ("tabClientManagement", typeof(ClientScreen)),
+                ("tabStaff", typeof(StaffScreen)), ("tabStock", typeof(StockScreen)), ("tabSettings", typeof(SettingsScreen)),
+                ("tabReports", typeof(ReportScreen)), ("tabAppointments", typeof(AppointmentScreen)) })
+            {
+                menu.Items[tab].PerformClick();
+                Assert.IsType(screen, form.Controls.OfType<SolveScreen>().Single(s => s.Visible));
+            }
+            menu.Items["tabExit"].PerformClick();
+            Assert.True(form.IsDisposed);
         }
 
         [Fact]

@@ -51,23 +51,6 @@ namespace BelreTro.Tests
     {
         private const string Payments = "Payments between two dates";
 
-        private static void Press(Form dialog, string caption)
-        {
-            dialog.Controls.OfType<Button>().First(b => b.Text == caption).PerformClick();
-        }
-
-        // a file dialog: the file type (1 is the first) if given, the file name, then Open or Save
-        private static void ChooseFile(Form dialog, string file, int type)
-        {
-            ComboBox[] boxes = dialog.Controls.OfType<ComboBox>().Where(b => b.GetType() == typeof(ComboBox)).ToArray();
-            if (type > 0)
-            {
-                boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = type - 1;
-            }
-            boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-        }
-
         // the report found by typing its name into the list
         private static void Choose(ReportScreen screen, string name)
         {

@@ -18,6 +18,12 @@ namespace BelreTro.Tests
             Find<Button>(parent, name).PerformClick();
         }
 
+        // presses the button with this caption, e.g. a message box's
+        internal static void Press(Control parent, string caption)
+        {
+            parent.Controls.OfType<Button>().First(b => b.Text == caption).PerformClick();
+        }
+
         // runs the action; the modal dialog it opens is handed to answer (closed if answer fails)
         internal static void Answer(Action action, Action<Form> answer)
         {
@@ -48,6 +54,18 @@ namespace BelreTro.Tests
             {
                 throw error;
             }
+        }
+
+        // a file dialog: the file type (1 is the first) if given, the file name, then Open or Save
+        internal static void ChooseFile(Form dialog, string file, int type)
+        {
+            ComboBox[] boxes = dialog.Controls.OfType<ComboBox>().Where(b => b.GetType() == typeof(ComboBox)).ToArray();
+            if (type > 0)
+            {
+                boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = type - 1;
+            }
+            boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
         }
 
         // the screen in a shown window, chosen as its tab would be
