@@ -1,5 +1,5 @@
 // Tests of the Control Panel: the settings list, save and undo, business hours, client points,
-// backup and restore, the currency table and a new database.
+// backup and restore, a new database and the currency table.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -7,11 +7,9 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using BelreTro.Core;
 using BelreTro.Modules;
 using BelreTro.Objects;
 using BelreTro.Screens;
-using FirebirdSql.Data.Services;
 using SolveIT2.Database;
 using SolveIT2.SolveControls;
 using SolveIT2.SolveControls.Solve_iGrid;
@@ -224,24 +222,24 @@ namespace BelreTro.Tests
         }
 
         [Fact]
-        public void BackupRestoresToANewDatabaseWithTheData()
+        public void BackupDataThenRestoreDataPutsTheBackedUpDataInUse()
         {
             Connect();
-            Settings.BusinessName = "Backed Up";
-            string backup = Path.Combine(Path.GetTempPath(), "belretro-test-" + Guid.NewGuid().ToString("N") + ".gbk");
-            string restored = TestDatabase.NewPath();
-            List<string> lines = new List<string>();
-            ServiceOutputEventHandler output = (s, e) => lines.Add(e.Message);
-            Program.BackupDatabase(backup, output);
-            Assert.Contains(lines, l => l.Contains("closing file, committing, and finishing"));
+            Paid("Ann");
+            string backup = Path.ChangeExtension(TestDatabase.NewPath(), ".gbk");
+            SettingsScreen screen = ShowScreen<SettingsScreen>();
+            Ui.Answer(() => Click(screen, "btnBackupDB"), d => ChooseFile(d, backup, 0));
+            Assert.Contains("closing file, committing, and finishing", Status(screen));
+            Paid("Bob");
 
-            lines.Clear();
-            Program.RestoreDatabase(backup, restored, output);
-            Assert.Contains(lines, l => l.Contains("finishing, closing, and going home"));
-            Assert.Equal("Backed Up", StoredSetting(restored, "BusinessName"));
+            // restored beside the backup, and in use
+            Ui.Answer(() => Click(screen, "btnRestoreDB"), d => ChooseFile(d, backup, 0));
+            Assert.Equal(Path.ChangeExtension(backup, ".fdb"), DBAccess.Database.Path);
+            Assert.Equal(new[] { "Ann" }, Program.LoadClients().Select(c => c.ContactDetails.FirstName));
 
-            // the screen's "already exists": a restore never overwrites a file
-            Assert.ThrowsAny<Exception>(() => Program.RestoreDatabase(backup, restored, output));
+            // a restore never overwrites a file
+            Ui.Answer(() => Click(screen, "btnRestoreDB"), d => ChooseFile(d, backup, 0));
+            Assert.Contains("already exists", Status(screen));
         }
 
         [Fact]
@@ -249,13 +247,11 @@ namespace BelreTro.Tests
         {
             Connect();
             string path = TestDatabase.NewPath();
-            Assert.True(Upgrader.CreateNewDatabase(path));
             SettingsScreen screen = ShowScreen<SettingsScreen>();
-            Grid(screen).SetProperty("Alias/Path", path);
             Grid(screen).SetProperty("Business Name", "Fresh");
-            Click(screen, "btnSave");
+            Ui.Answer(() => Click(screen, "btnCreatenewDatabase"), d => ChooseFile(d, path, 0));
             Assert.Contains("Settings saved.", Status(screen));
-            Assert.Equal(path, RegistrySettings.DatabasePath);
+            Assert.Equal(Environment.MachineName, RegistrySettings.DatabaseServer);
             Assert.Equal(path, DBAccess.Database.Path);
             Assert.Equal("Fresh", StoredSetting(path, "BusinessName"));
         }
