@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using BelreTro.Objects;
 using BelreTro.Screens;
 using SolveIT2.Objects;
 using SolveIT2.SolveControls;
@@ -15,26 +16,40 @@ using static BelreTro.Tests.Ui;
 
 namespace BelreTro.Tests
 {
+    /// <summary>
+    /// A new database for the report tests, with payments and appointments today and 60 days ago.
+    /// </summary>
+    public class ReportData
+    {
+        public ReportData()
+        {
+            TestDatabase.ConnectProgram();
+            foreach (DateTime day in new DateTime[] { DateTime.Today.AddHours(10), DateTime.Today.AddDays(-60) })
+            {
+                Invoice invoice = new Invoice();
+                invoice.Save();
+                Payment payment = new Payment();
+                payment.InvoiceId = invoice.Id;
+                payment.Date = day;
+                payment.Cash = 50;
+                payment.Eftpos = 20.5;
+                payment.Change = 5;
+                payment.Save();
+                foreach (AppointmentStatus status in new AppointmentStatus[] { AppointmentStatus.FinishedUnpaid, AppointmentStatus.Cancelled, AppointmentStatus.FinishedUnpaid })
+                {
+                    Appointment appointment = new Appointment();
+                    appointment.Start = day;
+                    appointment.Finish = day.AddHours(1);
+                    appointment.Status = status;
+                    appointment.Save();
+                }
+            }
+        }
+    }
+
     public class ReportScreenTests : IClassFixture<ReportData>
     {
         private const string Payments = "Payments between two dates";
-
-        private static void Press(Form dialog, string caption)
-        {
-            dialog.Controls.OfType<Button>().First(b => b.Text == caption).PerformClick();
-        }
-
-        // a file dialog: the file type (1 is the first) if given, the file name, then Open or Save
-        private static void ChooseFile(Form dialog, string file, int type)
-        {
-            ComboBox[] boxes = dialog.Controls.OfType<ComboBox>().Where(b => b.GetType() == typeof(ComboBox)).ToArray();
-            if (type > 0)
-            {
-                boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = type - 1;
-            }
-            boxes.Single(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-            dialog.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-        }
 
         // the report found by typing its name into the list
         private static void Choose(ReportScreen screen, string name)
