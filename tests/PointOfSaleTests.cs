@@ -32,20 +32,6 @@ namespace BelreTro.Tests
             return Find<Control>(parent, name).Text;
         }
 
-        // presses the buttons with these captions, e.g. the keypad's and the notes'
-        private static void Press(Control parent, params string[] captions)
-        {
-            foreach (string caption in captions)
-            {
-                All(parent).OfType<Button>().First(b => b.Text.Replace("&", "") == caption).PerformClick();
-            }
-        }
-
-        private static Control[] All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c))).ToArray();
-        }
-
         // selects the first row of the grid in parent, as a click on it would
         private static void SelectFirstRow(Control parent)
         {

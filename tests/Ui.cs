@@ -18,10 +18,18 @@ namespace BelreTro.Tests
             Find<Button>(parent, name).PerformClick();
         }
 
-        // presses the button with this caption, e.g. a message box's
-        internal static void Press(Control parent, string caption)
+        // presses the buttons with these captions, e.g. a message box's, the keypad's and the notes'
+        internal static void Press(Control parent, params string[] captions)
         {
-            parent.Controls.OfType<Button>().First(b => b.Text == caption).PerformClick();
+            foreach (string caption in captions)
+            {
+                All(parent).OfType<Button>().First(b => b.Text.Replace("&", "") == caption).PerformClick();
+            }
+        }
+
+        internal static Control[] All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c))).ToArray();
         }
 
         // runs the action; the modal dialog it opens is handed to answer (closed if answer fails)
