@@ -99,6 +99,7 @@ namespace BelreTro
                     {
                         // A failed upgrade counts as a failed connection, so the user is prompted
                         // for settings again.
+                        Database.Close();
                         return false;
                     }
 
@@ -127,7 +128,7 @@ namespace BelreTro
 
         public static void LoadSuburbs()
         {
-            // Reads every suburb row into the static Suburb lookup. The reader is not closed here.
+            // Reads every suburb row into the static Suburb lookup.
             FbDataReader reader =
                 (FbDataReader)Database.ExecuteLoad("select * from SUBURB");
             while (reader.Read())
@@ -139,6 +140,7 @@ namespace BelreTro
 
                 Core.Suburb.Add(name, postcode, state, district);
             }
+            reader.Close();
         }
 
         /// <summary>
@@ -535,9 +537,8 @@ namespace BelreTro
             string sql = "update CONTACT c1 set c1.POINTS = ";
             // Points are payments received minus change given, multiplied by the ratio. For
             // example, cash 100 plus EFTPOS 50 minus change 10 at a ratio of 0.5 gives 70 points.
-            // In SQL, a sum over no payments is null, so such contacts may end up with null
-            // points.
-            sql += "(select (sum(p2.CASH) + sum(p2.EFTPOS) + sum(p2.CREDIT) - sum(p2.CHANGE)) ";
+            // In SQL, a sum over no payments is null, so coalesce gives such contacts 0 points.
+            sql += "(select coalesce(sum(p2.CASH) + sum(p2.EFTPOS) + sum(p2.CREDIT) - sum(p2.CHANGE), 0) ";
             sql += "from CONTACT c2 left join INVOICE i2 on c2.id = i2.CONTACT_ID left join PAYMENT p2 on p2.INVOICE_ID = i2.ID ";
             sql += "where c2.ID = c1.ID ";
             sql += "group by c2.ID) ";

@@ -95,6 +95,18 @@ namespace BelreTro.Tests
         }
 
         [Fact]
+        public void ABooleanColumnIsShownWithoutATotal()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(file, "<report name=\"Paid or not\" replace=\"\"><sql>select (count(*) > 0) as PAID, count(*) as N from PAYMENT</sql><field name=\"PAID\"/><field name=\"N\"/></report>");
+            Report.Import(file).Save();
+            ReportScreen screen = ShowScreen<ReportScreen>();
+            Answer(() => Choose(screen, "Paid or not"), d => Assert.Fail("an error box"));
+            Assert.Equal(new object[] { true, null }, Column(screen, "PAID"));
+            Assert.Equal(new object[] { 2L, 2.0 }, Column(screen, "N"));
+        }
+
+        [Fact]
         public void UpdateReportRunsItWithTheEditedParams()
         {
             ReportScreen screen = ShowScreen<ReportScreen>();

@@ -150,6 +150,12 @@ namespace BelreTro.Tests
             Assert.Equal(3050, RegistrySettings.DatabasePort);
             // connected again with the old settings, which still hold the old name
             Assert.Equal("", Settings.BusinessName);
+
+            // an empty port stops the save before any connection setting changes
+            grid.SetProperty("Server", "elsewhere");
+            grid.SetProperty("Port", null);
+            Assert.Throws<FormatException>(() => Click(screen, "btnSave"));
+            Assert.Equal("localhost", RegistrySettings.DatabaseServer);
         }
 
         [Fact]
@@ -216,8 +222,8 @@ namespace BelreTro.Tests
             Assert.False(Program.HasPoints());
             Program.RetroactivelyIssuePoints();
             Assert.Equal(90, PointsOf(two));
-            // no payments: the sum is null
-            Assert.Null(PointsOf(none));
+            // no payments: no points
+            Assert.Equal(0, PointsOf(none));
             Assert.True(Program.HasPoints());
         }
 
@@ -236,6 +242,13 @@ namespace BelreTro.Tests
             Ui.Answer(() => Click(screen, "btnRestoreDB"), d => ChooseFile(d, backup, 0));
             Assert.Equal(Path.ChangeExtension(backup, ".fdb"), DBAccess.Database.Path);
             Assert.Equal(new[] { "Ann" }, Program.LoadClients().Select(c => c.ContactDetails.FirstName));
+
+            // a file that is no backup: the server's reason, not a file that exists
+            string bad = Path.ChangeExtension(TestDatabase.NewPath(), ".gbk");
+            File.WriteAllText(bad, "not a backup");
+            Ui.Answer(() => Click(screen, "btnRestoreDB"), d => ChooseFile(d, bad, 0));
+            Assert.DoesNotContain("already exists", Status(screen));
+            Assert.Equal(Path.ChangeExtension(backup, ".fdb"), DBAccess.Database.Path);
 
             // a restore never overwrites a file
             Ui.Answer(() => Click(screen, "btnRestoreDB"), d => ChooseFile(d, backup, 0));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using BelreTro.Objects;
 using SolveIT2.SolveControls.Solve_iGrid;
@@ -49,7 +50,7 @@ namespace BelreTro.Controls
         public BusinessHours GetDayHours(DayOfWeek day)
         {
             BusinessHours hours;
-            string strDay = day.ToString().ToUpper();
+            string strDay = day.ToString().ToUpperInvariant();
             TenTec.Windows.iGridLib.iGRow row = igrBusinessHours.Rows[strDay];
             if (row.Tag == null)
             {
@@ -62,9 +63,9 @@ namespace BelreTro.Controls
                 // place rather than a new one returned.
                 hours = (BusinessHours)row.Tag;
             }
-            hours.Start = (DateTime)row.Cells["Start"].Value;
-            hours.Finish = (DateTime)row.Cells["Finish"].Value;
-            hours.Open = (bool)row.Cells["Open"].Value;
+            hours.Start = Convert.ToDateTime(row.Cells["Start"].Value, CultureInfo.InvariantCulture);
+            hours.Finish = Convert.ToDateTime(row.Cells["Finish"].Value, CultureInfo.InvariantCulture);
+            hours.Open = Convert.ToBoolean(row.Cells["Open"].Value);
 
             return hours;
         }
@@ -72,7 +73,7 @@ namespace BelreTro.Controls
       
         public void SetDayHours(DayOfWeek day, BusinessHours hours)
         {
-            string strDay = day.ToString().ToUpper();
+            string strDay = day.ToString().ToUpperInvariant();
             TenTec.Windows.iGridLib.iGRow row = igrBusinessHours.Rows[strDay];
             row.Cells["Start"].Value = hours.Start;
             row.Cells["Finish"].Value = hours.Finish;

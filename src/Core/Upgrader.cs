@@ -100,12 +100,14 @@ namespace BelreTro.Core
 		{
 			try
 			{
-				FbDataReader reader = (FbDataReader)database.ExecuteLoad("select DATE_TIME from \"VERSION\"");
-				if (reader.Read())
+				using (FbDataReader reader = (FbDataReader)database.ExecuteLoad("select DATE_TIME from \"VERSION\""))
 				{
-					DateTime version = DateTime.Parse(reader[0].ToString());
-					reader.Close();
-					return version;
+					if (reader.Read())
+					{
+						DateTime version = DateTime.Parse(reader[0].ToString());
+						reader.Close();
+						return version;
+					}
 				}
 			}
 			catch { }
@@ -145,6 +147,7 @@ namespace BelreTro.Core
 						}
 					}
 				}
+				reader.Close();
 
 				int length = importStatements.Count;
 				if (OnStartProgress != null)

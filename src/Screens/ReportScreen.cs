@@ -364,6 +364,7 @@ namespace BelreTro.Screens
                         }
                     }
                 }
+                reader.Close();
                 // The totals row is added last and made unsortable, so sorting the grid keeps it
                 // at the bottom.
                 TenTec.Windows.iGridLib.iGRow nullRow = this.igrReport.Rows.Add();
@@ -371,9 +372,10 @@ namespace BelreTro.Screens
                 nullRow.BackColor = Color.LightGray;
                 foreach (SolveIT2.Objects.ReportField field3 in report.Fields)
                 {
-                    // Only primitive types are totalled (int, double and so on). Decimal, DateTime
-                    // and string columns are never primitive, so they stay blank in this row.
-                    if (((field3.Type != null) && field3.Type.IsPrimitive) && (field3.Type != typeof(string)))
+                    // Only primitive number types are totalled (int, double and so on). Decimal,
+                    // DateTime and string columns are never primitive, and bool and char columns
+                    // are not numbers, so they stay blank in this row.
+                    if (((field3.Type != null) && field3.Type.IsPrimitive) && (field3.Type != typeof(string)) && (field3.Type != typeof(bool)) && (field3.Type != typeof(char)))
                     {
                         double num = 0.0;
                         // This loop also visits the totals row's own cell. That cell is still null

@@ -377,6 +377,7 @@ namespace BelreTro.Screens
         /// </summary>
         private void Status(string message)
         {
+            txtStatus.SelectionStart = txtStatus.TextLength;
             txtStatus.SelectionColor = Color.Blue;
             txtStatus.SelectedText = DateTime.Now.ToString() + ": ";
             txtStatus.SelectionColor = Color.Black;
@@ -401,11 +402,11 @@ namespace BelreTro.Screens
             string oldDbUsr = RegistrySettings.DatabaseUsername;
             string oldDbPwd = RegistrySettings.DatabasePassword;
 
+            // Throws if the Port cell is empty or not a number, before any setting is changed.
+            int port = int.Parse(ConvertNull(spgSettings.GetProperty("Port")));
             RegistrySettings.DatabaseServer = ConvertNull(spgSettings.GetProperty("Server"));
             RegistrySettings.DatabasePath = ConvertNull(spgSettings.GetProperty("Alias/Path"));
-            // Throws if the Port cell is empty or not a number, before any connection is tried;
-            // the server and path have already been changed by then.
-            RegistrySettings.DatabasePort = int.Parse(ConvertNull(spgSettings.GetProperty("Port")));
+            RegistrySettings.DatabasePort = port;
             RegistrySettings.DatabaseUsername = ConvertNull(spgSettings.GetProperty("Username"));
             RegistrySettings.DatabasePassword = ConvertNull(spgSettings.GetProperty("Password"));
             
@@ -519,9 +520,9 @@ namespace BelreTro.Screens
                     // be opened the previous connection settings come back.
                     SaveSettings();
                 }
-                catch
+                catch (Exception ex)
                 {
-                    Status("Unable to restore: " + newFile + " already exists.");
+                    Status("Unable to restore: " + newFile + ": " + ex.Message);
                 }
             }
         }
@@ -536,7 +537,7 @@ namespace BelreTro.Screens
         {
             CurrencyTableForm dialog = new CurrencyTableForm();
             dialog.ShowDialog();
-          
+            dialog.Dispose();
         }
 
         private void btnCreatenewDatabase_Click(object sender, EventArgs e)
