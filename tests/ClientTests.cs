@@ -139,6 +139,13 @@ namespace BelreTro.Tests
             Assert.False(Find<CheckBox>(form, "chkDisplayYear").Checked);
             Assert.Equal(new DateTime(DateTime.Now.Year, 3, 14), Find<DateTimePicker>(form, "dtpDateOfBirth").Value.Date);
             Assert.True(Find<RadioButton>(form, "optFemale").Checked);
+
+            // a 29 February birthday without its year is kept and shown again
+            Find<DateTimePicker>(form, "dtpDateOfBirth").Value = new DateTime(2000, 2, 29);
+            Click(form, "btnOK");
+            form = ShowForm(Program.LoadClients().Single());
+            Assert.False(Find<CheckBox>(form, "chkDisplayYear").Checked);
+            Assert.Equal("02-29", Find<DateTimePicker>(form, "dtpDateOfBirth").Value.ToString("MM-dd"));
         }
 
         [Fact]
@@ -229,6 +236,16 @@ namespace BelreTro.Tests
             Assert.Equal("40", spend.Text);
             spend.Text = "-";
             Assert.Equal("0", spend.Text);
+
+            // a spend is kept to the balance when it is spent too, and is never below nothing
+            spend.Text = "40";
+            Click(form, "btnSpendPoints");
+            Click(form, "btnSpendPoints");
+            Assert.Equal("0", current.Text);
+            current.Text = "30";
+            spend.Text = "-5";
+            Click(form, "btnSpendPoints");
+            Assert.Equal("30", current.Text);
         }
 
         [Fact]

@@ -59,8 +59,7 @@ namespace BelreTro.Controls
             if (clients.Length == 0)
                 return newClient;
 
-            BelreTro.Forms.ClientSearchForm sform = new BelreTro.Forms.ClientSearchForm();
-            
+            using (BelreTro.Forms.ClientSearchForm sform = new BelreTro.Forms.ClientSearchForm())
             if (sform.ShowDialog(this) == DialogResult.OK) {
                 return (Objects.Client)sform.SelectedItem;
             } 
@@ -73,7 +72,7 @@ namespace BelreTro.Controls
         }
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            BelreTro.Forms.ClientSearchForm sform = new BelreTro.Forms.ClientSearchForm();
+            using (BelreTro.Forms.ClientSearchForm sform = new BelreTro.Forms.ClientSearchForm())
             if (sform.ShowDialog(this) == DialogResult.OK)
             {
                 Client = (Objects.Client)sform.SelectedItem;    

@@ -36,10 +36,10 @@ namespace BelreTro.Controls
                     contactDetails.Mobile = txtMobile.Text;
                     contactDetails.Phone = txtPhone.Text;
 
-                    // A picker still on today's date is read as "no birthday entered", so a real
-                    // birthday falling on today cannot be saved; the setter shows today for a null
-                    // birthday, which round-trips back to null.
-                    if (dtpDateOfBirth.Value.Date == DateTime.Now.Date)
+                    // A picker still on today's date is read as "no birthday entered", as the setter
+                    // shows today for a null birthday, which round-trips back to null. A birthday
+                    // without a year that falls on today is kept.
+                    if (dtpDateOfBirth.Value.Date == DateTime.Now.Date && (chkDisplayYear.Checked || contactDetails.DateOfBirth == null))
                     {
                         contactDetails.DateOfBirth = null;
                     }
@@ -49,8 +49,12 @@ namespace BelreTro.Controls
                         {
                             // With the year hidden, the birthday is stored in the year of
                             // DateTime.MinValue (year 1), e.g. 14 Mar becomes 14 Mar 0001; the
-                            // setter detects that year to restore the hidden-year state.
+                            // setter detects that year to restore the hidden-year state. Year 1 has
+                            // no 29 Feb, so that day is stored in 9996, a leap year that the setter
+                            // reads as hidden too, being later than the current year.
                             DateTime dt = DateTime.MinValue;
+                            if (dtpDateOfBirth.Value.Month == 2 && dtpDateOfBirth.Value.Day == 29)
+                                dt = new DateTime(9996, 1, 1);
                             dt = new DateTime(dt.Year, dtpDateOfBirth.Value.Month, dtpDateOfBirth.Value.Day);
                             contactDetails.DateOfBirth = dt;
                         }
@@ -101,9 +105,9 @@ namespace BelreTro.Controls
                     {
                         chkDisplayYear.Checked = false;
                         // Month and day are moved into the current year because the picker cannot
-                        // show year 1. A 29 Feb birthday throws here when the current year is not
-                        // a leap year.
-                        dtpDateOfBirth.Value = new DateTime(DateTime.Now.Year, contactDetails.DateOfBirth.Value.Month, contactDetails.DateOfBirth.Value.Day);
+                        // show year 1. A 29 Feb birthday stays in its own leap year when the current
+                        // year has no 29 Feb.
+                        dtpDateOfBirth.Value = new DateTime(DateTime.DaysInMonth(DateTime.Now.Year, contactDetails.DateOfBirth.Value.Month) < contactDetails.DateOfBirth.Value.Day ? contactDetails.DateOfBirth.Value.Year : DateTime.Now.Year, contactDetails.DateOfBirth.Value.Month, contactDetails.DateOfBirth.Value.Day);
                     }
                     else
                     {
@@ -113,12 +117,13 @@ namespace BelreTro.Controls
                     
                     txtNotes.Text = contactDetails.Notes;
 
-                    // When Sex is neither "F" nor "M", the radio buttons keep whatever state they
-                    // had before.
+                    // When Sex is neither "F" nor "M", neither radio button is checked.
                     if (contactDetails.Sex == "F")
                         optFemale.Checked = true;
                     else if (contactDetails.Sex == "M")
                         optMale.Checked = true;
+                    else
+                        optFemale.Checked = optMale.Checked = false;
                 }
             }
         }
@@ -724,11 +729,11 @@ namespace BelreTro.Controls
                     txtPostcode.Text = pc_result;
             }
 
-            // This restores the AcceptButton that txtSuburb_Enter removed. Controls nested deeper
-            // than the form are skipped by both handlers.
-            if (Parent is Form)
+            // This restores the AcceptButton that txtSuburb_Enter removed, on the form that holds
+            // the control, directly or inside a panel.
+            if (FindForm() != null)
             {
-                Form frm = (Form)Parent;
+                Form frm = FindForm();
                 frm.AcceptButton = acceptButton;
             }
         }
@@ -738,9 +743,9 @@ namespace BelreTro.Controls
             // The form's AcceptButton is cleared while the suburb box has focus, so pressing Enter
             // to pick a suggestion does not also trigger that button. It is kept and put back in
             // txtSuburb_Leave.
-            if (Parent is Form)
+            if (FindForm() != null)
             {
-                Form frm = (Form)Parent;
+                Form frm = FindForm();
                 // This cast throws if the form's AcceptButton is an IButtonControl that is not a
                 // Button.
                 acceptButton = (Button)frm.AcceptButton;

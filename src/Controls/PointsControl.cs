@@ -70,8 +70,9 @@ namespace BelreTro.Controls
         {
             try
             {
-                // Spend text that is not a whole number leaves the balance unchanged.
-                CurrentPoints -= int.Parse(this.txtSpendPoints.Text);
+                // Spend text that is not a whole number leaves the balance unchanged. The spend is
+                // kept between 0 and the balance, which may have changed since it was typed.
+                CurrentPoints -= Math.Max(0, Math.Min(int.Parse(this.txtSpendPoints.Text), currentPoints));
             }
             catch { }
         }

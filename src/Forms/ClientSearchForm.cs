@@ -41,13 +41,13 @@ namespace BelreTro.Forms {
 						newClient.ContactDetails.Surname = tokens[tokens.Length - 1];
 					}
 					
-					ClientForm newClientForm = new ClientForm(newClient);
+					using (ClientForm newClientForm = new ClientForm(newClient))
 					if (newClientForm.ShowDialog() == DialogResult.OK) {
 						this.selectedItem = newClient;
 					}
 				}
 			} else {
-				ClientForm newClientForm = new ClientForm(newClient);
+				using (ClientForm newClientForm = new ClientForm(newClient))
 				if (newClientForm.ShowDialog() == DialogResult.OK) {
 					this.selectedItem = newClient;
 				}

@@ -48,7 +48,7 @@ namespace BelreTro.Objects
         public override string ToString()
         {
             // A company with a non-blank name takes precedence over the person's details.
-            if (Company != null && Company.Name.Trim() != "")
+            if (Company != null && Company.Name != null && Company.Name.Trim() != "")
                 return Company.Name;
             return ContactDetails.ToString();
         }

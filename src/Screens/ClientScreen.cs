@@ -26,7 +26,7 @@ namespace BelreTro.Screens
     private void btnNew_Click(object sender, EventArgs e)
     {
       Client client = new Client();
-      ClientForm form = new ClientForm(client);
+      using (ClientForm form = new ClientForm(client))
       if (form.ShowDialog() == DialogResult.OK) {
         // A reload brings in the new client and reapplies the current name filter.
         this.Reload();
@@ -38,7 +38,7 @@ namespace BelreTro.Screens
       if (igrClient.SelectedRows.Count > 0) {
         
         Client client = (Client)igrClient.SelectedRows[0].Tag;
-        ClientForm form = new ClientForm(client);
+        using (ClientForm form = new ClientForm(client))
         if (form.ShowDialog() == DialogResult.OK) {
           // The dialog edits the same Client object held in the row's Tag, so the row is refreshed
           // in place with no reload.
@@ -59,7 +59,9 @@ namespace BelreTro.Screens
           client.Disable();
           client.Save();
           // The row is taken out of the grid directly instead of calling Reload; the search
-          // filter is rerun for the match count.
+          // filter is rerun for the match count. The removed client's appointments are cleared;
+          // the row that becomes current loads its own.
+          igrAppointment.Rows.Clear();
           igrClient.Rows.RemoveAt(igrClient.SelectedRows[0].Index);
           FilterName();
         }
