@@ -187,6 +187,29 @@ namespace BelreTro.Tests
         }
 
         [Fact]
+        public void InvoiceWhosePaymentsAndLinesAreNotYetReadIsPaidAndCleared()
+        {
+            TestDatabase.ConnectProgram();
+            Item item = NewItem("Gel", 10.1, 10);
+            Invoice invoice = new Invoice();
+            invoice.AddItem(item);
+            invoice.AddItem(NewItem("Wax", 20.2, 10));
+            invoice.Pay(new Payment { Date = DateTime.Now, Cash = 10 });
+            Assert.Equal(9, StockOf(item));
+
+            // loaded back, the rest counts no stock again, and its cents make it paid
+            Invoice saved = Program.LoadInvoices(DateTime.Today, DateTime.Today.AddDays(1)).Single();
+            saved.Pay(new Payment { Date = DateTime.Now, Cash = 30, Change = 9.7 });
+            Assert.Equal(9, StockOf(item));
+            Assert.True(saved.Paid);
+
+            saved = Program.LoadInvoices(DateTime.Today, DateTime.Today.AddDays(1)).Single();
+            saved.Clear();
+            saved.Save();
+            Assert.Empty(Program.LoadInvoices(DateTime.Today, DateTime.Today.AddDays(1)).Single().Items);
+        }
+
+        [Fact]
         public void SaleWithoutAppointmentIsSavedAndEarnsTheClientPoints()
         {
             TestDatabase.ConnectProgram();
@@ -246,6 +269,15 @@ namespace BelreTro.Tests
             Assert.Empty(invoice.Payments);
             Assert.False(invoice.Exists);
             Assert.Equal(10, StockOf(item));
+
+            // nor does an amount beside an emptied box
+            form = ShowPayment(invoice);
+            Press(form, "$20");
+            Find<TextBox>(form, "txtEftpos").Text = "";
+            Answer(() => Click(form, "btnOK"), d => Press(d, "OK"));
+            Assert.Equal(DialogResult.Cancel, form.DialogResult);
+            Assert.Empty(invoice.Payments);
+            Assert.Equal(10, StockOf(item));
         }
 
         [Fact]
@@ -290,6 +322,8 @@ namespace BelreTro.Tests
             Find<TextBox>(form, "txtSpendPoints").Text = "30";
             Click(form, "btnSpendPoints");
             Assert.Equal(470, invoice.Client.Points);
+            // an emptied discount box still gives the points back
+            Find<TextBox>(form, "txtDiscount").Text = "";
             Click(form, "btnCancel");
             Assert.Equal(500, invoice.Client.Points);
             form.Close();
@@ -320,6 +354,10 @@ namespace BelreTro.Tests
             string amount = null;
             Answer(() => owing.ContextMenuStrip.Items[0].PerformClick(), d => { amount = Text(d, "txtFromAmount"); d.Close(); });
             Assert.Equal("22.00", amount);
+            // an emptied box opens it at nothing
+            owing.Text = "";
+            Answer(() => owing.ContextMenuStrip.Items[0].PerformClick(), d => { amount = Text(d, "txtFromAmount"); d.Close(); });
+            Assert.Equal("0.00", amount);
         }
 
         [Fact]

@@ -979,11 +979,18 @@ namespace BelreTro.Forms
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            double cash = double.Parse(this.txtCash.Text);
-            double eftpos = double.Parse(this.txtEftpos.Text);
-            double credit = double.Parse(this.txtCredit.Text);
-            double discount = double.Parse(this.txtDiscount.Text);
-            double change = double.Parse(this.txtChange.Text);
+            double cash, eftpos, credit, discount, change;
+            // An amount that is not a number records nothing: as Cancel, the spent points go back
+            // and the dialog closes.
+            if (!double.TryParse(this.txtCash.Text, out cash) || !double.TryParse(this.txtEftpos.Text, out eftpos) ||
+                !double.TryParse(this.txtCredit.Text, out credit) || !double.TryParse(this.txtDiscount.Text, out discount) ||
+                !double.TryParse(this.txtChange.Text, out change))
+            {
+                MessageBox.Show(this, "Each amount must be a number, so no payment was recorded.", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                btnCancel_Click(sender, e);
+                this.DialogResult = DialogResult.Cancel;
+                return;
+            }
 
             // With no amounts at all, the dialog closes as Cancel, and no payment is recorded and
             // no drawer opens.
@@ -1089,7 +1096,13 @@ namespace BelreTro.Forms
 
             // This holds the discount already in the box, not the amount owing. The cap below is
             // TotalOwing minus that discount.
-            double currentOwing = double.Parse(this.txtDiscount.Text);
+            double currentOwing;
+            if (!double.TryParse(this.txtDiscount.Text, out currentOwing))
+            {
+                // An emptied box counts as the points' discount alone, the least that UpdateValues
+                // allows.
+                currentOwing = this.pointsSpent * Settings.PointsToCurrencyRatio;
+            }
 
             double discountAdded = discount;
 
@@ -1199,9 +1212,9 @@ namespace BelreTro.Forms
             {
                 int value = Int32.Parse(this.txtSpendPoints.Text);
 
-                // Amounts over the remaining limit are ignored without a message. Text that is not
-                // a number throws and is swallowed.
-                if (value <= GetPointsLeftToSpend())
+                // Amounts below one or over the remaining limit are ignored without a message. Text
+                // that is not a number throws and is swallowed.
+                if (value > 0 && value <= GetPointsLeftToSpend())
                 {
                     SpendPoints(value);
                 }
@@ -1252,9 +1265,13 @@ namespace BelreTro.Forms
         {
             // The box the context menu was opened on.
             TextBox senderBox = this.cmsValue.SourceControl as TextBox;
-            double val = double.Parse(senderBox.Text);
-            CurrencyConverterForm currencyForm = new CurrencyConverterForm(val);
-            currencyForm.ShowDialog();
+            double val;
+            // An emptied box opens the converter at 0.
+            double.TryParse(senderBox.Text, out val);
+            using (CurrencyConverterForm currencyForm = new CurrencyConverterForm(val))
+            {
+                currencyForm.ShowDialog();
+            }
         }
 
     }

@@ -45,11 +45,11 @@ namespace BelreTro.Objects
         List<Payment> payments;
 
         /// <summary>
-        /// Compares doubles exactly, so any rounding difference between the line totals and the
-        /// payments leaves this false.
+        /// Compares to the cent, so a rounding difference between the line totals and the
+        /// payments does not leave this false.
         /// </summary>
-        public bool Paid { get { return Total == TotalPaid; } }
-        public bool HasHadAtleastOnePayment { get { return (payments != null && payments.Count > 0); } }
+        public bool Paid { get { return Math.Round(Total - TotalPaid, 2) == 0; } }
+        public bool HasHadAtleastOnePayment { get { return Payments.Length > 0; } }
 
         public double Length
         {
@@ -316,7 +316,7 @@ namespace BelreTro.Objects
         public void Clear()
         {
             // Every current line is queued for disabling on the next save.
-            removedItems.AddRange(items);
+            removedItems.AddRange(Items);
             items.Clear();
         }
 

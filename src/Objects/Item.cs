@@ -145,9 +145,10 @@ namespace BelreTro.Objects
         /// </summary>
         public object GetValue(string key)
         {
+        	string supplier = "";
         	if(Supplier != null)
         	{
-        		string temp = Supplier.Text;
+        		supplier = Supplier.Text;
         	}
             switch (key)
             {
@@ -168,7 +169,7 @@ namespace BelreTro.Objects
                     // The GST column shows whether the price carries tax, not the tax amount.
                     return PriceGST;
                 case "Supplier":
-                    return "";
+                    return supplier;
                 case "Count":
                     return StockCount;
                 case "Required":
