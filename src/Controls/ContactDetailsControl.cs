@@ -731,9 +731,9 @@ namespace BelreTro.Controls
 
             // This restores the AcceptButton that txtSuburb_Enter removed, on the form that holds
             // the control, directly or inside a panel.
-            if (FindForm() != null)
+            Form frm = FindForm();
+            if (frm != null)
             {
-                Form frm = FindForm();
                 frm.AcceptButton = acceptButton;
             }
         }
@@ -743,9 +743,9 @@ namespace BelreTro.Controls
             // The form's AcceptButton is cleared while the suburb box has focus, so pressing Enter
             // to pick a suggestion does not also trigger that button. It is kept and put back in
             // txtSuburb_Leave.
-            if (FindForm() != null)
+            Form frm = FindForm();
+            if (frm != null)
             {
-                Form frm = FindForm();
                 // This cast throws if the form's AcceptButton is an IButtonControl that is not a
                 // Button.
                 acceptButton = (Button)frm.AcceptButton;

@@ -104,9 +104,7 @@ namespace BelreTro.Core
 				{
 					if (reader.Read())
 					{
-						DateTime version = DateTime.Parse(reader[0].ToString());
-						reader.Close();
-						return version;
+						return DateTime.Parse(reader[0].ToString());
 					}
 				}
 			}

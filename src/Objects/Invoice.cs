@@ -48,7 +48,7 @@ namespace BelreTro.Objects
         /// Compares to the cent, so a rounding difference between the line totals and the
         /// payments does not leave this false.
         /// </summary>
-        public bool Paid { get { return Math.Round(Total - TotalPaid, 2) == 0; } }
+        public bool Paid { get { return Math.Round(TotalOwing, 2) == 0; } }
         public bool HasHadAtleastOnePayment { get { return Payments.Length > 0; } }
 
         public double Length
